@@ -1,0 +1,31 @@
+/*
+ * Spawns fze ahead of the object while Fire1 is held, limited by a cooldown.
+ */
+using System;
+using UnityEngine;
+
+ [Serializable]
+ public class Adamfzeat : MonoBehaviour
+{
+    public GameObject fze;
+    public Vector3 eskiYer;
+    public Vector3 polor;
+    public int doldurmaSuresi = 1;
+    public int zaman1 = 0;
+
+    public virtual void Update()
+    {
+        if ((Input.GetButton("Fire1") && ((Time.time - zaman1) > doldurmaSuresi)))
+        {
+            // Time is truncated here: firing at 3.7 s stores 3, so the next shot is allowed once
+            // time passes 4 s.
+            zaman1 = ((int) Time.time);
+            polor = transform.TransformPoint(new Vector3(2, 1, 5));
+            GameObject go1 = (GameObject) UnityEngine.Object.Instantiate(fze, polor, transform.rotation);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

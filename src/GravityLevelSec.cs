@@ -1,0 +1,38 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class GravityLevelSec : MonoBehaviour
+{
+    public int level = 1;
+
+    public bool Demo = false;
+
+    public GameObject loading;
+
+    public void Start()
+    {
+        if (Demo)
+        {
+            float num = 0.5f;
+            Color color = ((Component)this).gameObject.renderer.material.color;
+            color.a = num;
+            ((Component)this).gameObject.renderer.material.color = color;
+        }
+    }
+
+    public void OnMouseDown()
+    {
+        if (!Demo)
+        {
+            UnityEngine.Object.Instantiate(loading);
+            Application.LoadLevel(level);
+        }
+    }
+
+    public void Main()
+    {
+    }
+}

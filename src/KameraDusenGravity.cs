@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class KameraDusenGravity : MonoBehaviour
+{
+    public Vector3 fare = new Vector3((float)0, (float)0, (float)0);
+
+    public void Update()
+    {
+        if (Input.GetKey(KeyCode.C))
+            UnityEngine.Object.Destroy(((Component)this).gameObject);
+    }
+
+    public void Main()
+    {
+    }
+}

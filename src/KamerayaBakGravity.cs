@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class KamerayaBakGravity : MonoBehaviour
+{
+	public Camera Kamera;
+
+	public Transform KametaT;
+
+	public void Start()
+	{
+		Kamera = Camera.main;
+		Transform val = Kamera.transform;
+		transform.LookAt(val);
+		transform.Rotate(90f, 0f, 0f);
+	}
+
+	public void Main()
+	{
+	}
+}

@@ -1,0 +1,99 @@
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class KureCogaltmaOyunu : MonoBehaviour
+{
+	public object rast1;
+
+	public object rast2;
+
+	public object rast3;
+
+	public GameObject target1;
+
+	public GameObject target2;
+
+	public GameObject target3;
+
+	public GameObject target4;
+
+	public GameObject target5;
+
+	public object call1;
+
+	public object call2;
+
+	public object call3;
+
+	public object call4;
+
+	public object call5;
+
+	public int i;
+
+	public Vector3 molor;
+
+	public Vector3 polor;
+
+	public int destroyimmi;
+
+	public KureCogaltmaOyunu()
+	{
+		i = 0;
+		destroyimmi = 0;
+	}
+
+	public void Start()
+	{
+		rast1 = (Random.value - 0.5f) * 10;
+		rast2 = (Random.value - 0.5f) * 10;
+		rast3 = (Random.value - 0.5f) * 10;
+	}
+
+	public void OnMouseOver()
+	{
+		rigidbody.AddForce(0f, 200f, 0f);
+		object obj = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.r, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast1, Time.deltaTime));
+		Color color = renderer.material.color;
+		color.r = RuntimeServices.UnboxSingle(obj);
+		renderer.material.color = color;
+		object obj2 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.g, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast2, Time.deltaTime));
+		Color color2 = renderer.material.color;
+		color2.g = RuntimeServices.UnboxSingle(obj2);
+		renderer.material.color = color2;
+		object obj3 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.b, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast3, Time.deltaTime));
+		Color color3 = renderer.material.color;
+		color3.b = RuntimeServices.UnboxSingle(obj3);
+		renderer.material.color = color3;
+		StartCoroutine_Auto(CallSomething());
+	}
+
+	public IEnumerator CallSomething()
+	{
+		polor = transform.position;
+		call1 = Instantiate(target1, polor, transform.rotation);
+		polor = polor + molor;
+		call2 = Instantiate(target2, polor, transform.rotation);
+		polor = polor + molor;
+		call3 = Instantiate(target3, polor, transform.rotation);
+		polor = polor + molor;
+		call4 = Instantiate(target4, polor, transform.rotation);
+		polor = polor + molor;
+		call5 = Instantiate(target5, polor, transform.rotation);
+		if (destroyimmi == 1)
+		{
+			yield return new WaitForSeconds(2f);
+			Object.DestroyObject((Object)RuntimeServices.Coerce(call1, typeof(Object)));
+			Object.DestroyObject((Object)RuntimeServices.Coerce(call2, typeof(Object)));
+			Object.DestroyObject((Object)RuntimeServices.Coerce(call3, typeof(Object)));
+			Object.DestroyObject((Object)RuntimeServices.Coerce(call4, typeof(Object)));
+			Object.DestroyObject((Object)RuntimeServices.Coerce(call5, typeof(Object)));
+		}
+	}
+
+	public void Main()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Viscosity : MonoBehaviour {
+
+
+
+	// Update is called once per frame
+	public void Update () {
+	
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable]
+public class move1dneme : MonoBehaviour {
+	public float speed;
+	public move1dneme() {
+		speed = 5f;
+	}
+	
+	public virtual void Update () {
+		float translation = Input.GetAxis( "Horizontal" ) * Time.deltaTime * speed / 3;
+		float translation2 = Time.deltaTime * speed;
+		int num = 0;
+		transform.Translate( translation, (float)num, translation2 );
+	}
+	
+	public virtual void Main () {
+	}
+}

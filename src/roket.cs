@@ -1,0 +1,43 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class roket : MonoBehaviour {
+	public float speed;
+	public int x;
+	public int y;
+	public float m;
+	public int zubizaretta;
+	public int olmedenBekle;
+	public Transform explosionPrefab;
+	public roket() {
+		speed = 60f;
+		x = 0;
+		y = 0;
+		m = 90f;
+		zubizaretta = 0;
+		olmedenBekle = 0;
+	}
+	
+	public virtual void Update () {
+		m++;
+		zubizaretta = (int)m;
+		float num = Time.deltaTime * ( speed + zubizaretta );
+		transform.Translate( (float)0, (float)0, num );
+	}
+	
+	public virtual IEnumerator OnCollisionEnter ( Collision collision ) {
+		ContactPoint contactPoint = collision.contacts[0];
+		Quaternion rotation = Quaternion.FromToRotation( Vector3.up, contactPoint.normal );
+		Vector3 point = contactPoint.point;
+		Instantiate( explosionPrefab, point, rotation );
+		yield return new WaitForSeconds( olmedenBekle );
+		Destroy( gameObject );
+	}
+	
+	public virtual void OnGUI () {
+	}
+	
+	public virtual void Main () {
+	}
+}
