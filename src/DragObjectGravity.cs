@@ -11,7 +11,7 @@ using System.Collections;
 
 [System.Serializable]
 [RequireComponent(typeof(Rigidbody))]
-public class DragObjectGravityYedek : MonoBehaviour {
+public class DragObjectGravity : MonoBehaviour {
 
 
     /// <summary>

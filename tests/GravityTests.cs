@@ -1,0 +1,100 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GravityTests
+{
+    public GravityTests()
+    {
+        Engine.Reset();
+        GenelGravity.para = 110;
+        GenelGravity.Health = 100;
+        GenelGravity.Tur = 0;
+        GenelGravity.YolcuSayac = 0;
+        GenelGravity.Pausemu = false;
+        GenelGravity.elektrik = false;
+    }
+
+    private static int Count(string name) { return Engine.Scene.Count(g => g.name == name); }
+
+    [Fact]
+    public void GenelGravity_Escape_makes_the_pause_menu_its_child()
+    {
+        var manager = Scene.Play<GenelGravity>(s => { s.PauseMenu = Engine.Asset("PauseMenu"); s.Gameover = Engine.Asset("Gameover"); });
+        Engine.Run(50);
+        Assert.Equal(0, Count("PauseMenu(Clone)"));
+        Input.Hold("escape", true);
+        Engine.Run(5);
+        Assert.True(GenelGravity.Pausemu);
+        Assert.Equal(1, Count("PauseMenu(Clone)"));
+        Assert.Equal(manager.transform, GameObject.Find("PauseMenu(Clone)").transform.parent);
+    }
+
+    [Fact]
+    public void GenelGravity_with_no_health_loads_level_0_after_two_seconds()
+    {
+        GenelGravity.Health = 0;
+        Scene.Play<GenelGravity>(s => { s.PauseMenu = Engine.Asset("PauseMenu"); s.Gameover = Engine.Asset("Gameover"); });
+        Engine.Run(100);
+        Assert.True(Count("Gameover(Clone)") > 0);
+        Assert.False(Engine.Ended);
+        Engine.Run(10);
+        Assert.True(Engine.Ended);
+        Assert.Contains("Application.LoadLevel(0)", Engine.Log);
+        Assert.Empty(Engine.Scene);
+    }
+
+    [Fact]
+    public void DusenSisen_shrinks_a_swollen_marble_to_one_and_a_half_in_five_seconds()
+    {
+        var s = Scene.Play<DusenSisen>(s => s.transform.localScale = new Vector3(2, 2, 2));
+        Engine.Run(250);
+        Assert.Equal(1.5f, s.transform.localScale.x, 3);
+    }
+
+    [Fact]
+    public void RenkDegis_tints_the_marble()
+    {
+        var s = Scene.Play<RenkDegis>();
+        Engine.Run(1);
+        Color c = s.renderer.material.color;
+        Assert.NotEqual((1f, 1f, 1f), (c.r, c.g, c.b));
+    }
+
+    [Fact]
+    public void Donence_spins_360_degrees_a_second_about_z()
+    {
+        var s = Scene.Play<Donence>();
+        Engine.Run(10);
+        Assert.Equal(72f, s.transform.eulerAngles.z, 2);
+    }
+
+    [Fact]
+    public void UcgenDon_turns_by_where_it_stands_then_spins()
+    {
+        var s = Scene.Play<UcgenDon>(position: new Vector3(0, 100, 200));
+        Engine.Run(1);
+        Assert.Equal(-59, s.donus);
+        Assert.Equal(360 - 59 + 0.4f, s.transform.eulerAngles.y, 2);
+        Engine.Run(50);
+        Assert.Equal(360 - 59 + 20.4f, s.transform.eulerAngles.y, 2);
+    }
+
+    [Fact]
+    public void KaroDuzDur_sets_the_tile_flat()
+    {
+        var s = Scene.Play<KaroDuzDur>(s => s.transform.rotation = Quaternion.Euler(10, 20, 30));
+        Engine.Run(1);
+        Assert.Equal(Vector3.zero, s.transform.eulerAngles);
+    }
+
+    [Fact]
+    public void BekleOl_destroys_itself_after_two_seconds()
+    {
+        var s = Scene.Play<BekleOl>();
+        Engine.Run(100);
+        Assert.True(s.gameObject);
+        Engine.Run(2);
+        Assert.False(s.gameObject);
+    }
+}
