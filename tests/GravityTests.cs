@@ -13,6 +13,16 @@ public class GravityTests
         GenelGravity.YolcuSayac = 0;
         GenelGravity.Pausemu = false;
         GenelGravity.elektrik = false;
+        GenelGravity.yapisik = 0;
+    }
+
+    /// <summary>A body as Play's --add makes it, in the scene.</summary>
+    private static GameObject Add(string name, Vector3 position, string tag = "Untagged")
+    {
+        GameObject g = Scene.Body(name, position);
+        g.tag = tag;
+        Engine.Add(g);
+        return g;
     }
 
     private static int Count(string name) { return Engine.Scene.Count(g => g.name == name); }
@@ -96,5 +106,73 @@ public class GravityTests
         Assert.True(s.gameObject);
         Engine.Run(2);
         Assert.False(s.gameObject);
+    }
+
+    [Fact]
+    public void Dusen_hit_at_relative_speed_10_adds_51_damage()
+    {
+        var s = Scene.Play<Dusen>(s => s.rigidbody.velocity = new Vector3(0, -10, 0));
+        Add("floor", new Vector3(0, -0.6f, 0));
+        Engine.Run(3);
+        Assert.Equal(51, s.carpmaHasar);
+        Assert.Equal(1, s.carpmaSayisi);
+    }
+
+    [Fact]
+    public void YapiskanDusen_sticks_on_a_hit_at_its_own_speed()
+    {
+        var s = Scene.Play<YapiskanDusen>(s => { s.Carpma = true; s.Yapismaihtimali = 1; s.rigidbody.velocity = new Vector3(0, -5, 0); });
+        Add("floor", new Vector3(0, -0.6f, 0));
+        Engine.Run(3);
+        Assert.True(s.rigidbody.isKinematic);
+        Assert.Equal(1, GenelGravity.yapisik);
+    }
+
+    [Fact]
+    public void AlanaGirinceParaAlGravity_takes_its_price_once_or_goes_when_money_is_short()
+    {
+        var zone = Scene.Play<AlanaGirinceParaAlGravity>(s => s.GetComponent<Collider>().isTrigger = true);
+        Add("piece", Vector3.zero);
+        Engine.Run(2);
+        Assert.Equal(90, GenelGravity.para);
+        Assert.Equal(1, zone.girdimmi);
+
+        Engine.Reset();
+        GenelGravity.para = 15;
+        Time.timeScale = 0.5f;
+        zone = Scene.Play<AlanaGirinceParaAlGravity>(s => s.GetComponent<Collider>().isTrigger = true);
+        Add("piece", Vector3.zero);
+        Engine.Run(4);
+        Assert.False(zone.gameObject);
+        Assert.Equal(15, GenelGravity.para);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void AsitYapan_burns_and_pushes_what_stands_beside_it_then_goes()
+    {
+        GameObject near = Scene.Body("near", new Vector3(1, 0, 0));
+        var victim = near.AddComponent<AsitHasarGor>();
+        Engine.Add(near);
+        var acid = Scene.Play<AsitYapan>();
+        Engine.Run(2);
+        Assert.Equal(10f, victim.hitPoints, 3);
+        Assert.True(victim.rigidbody.velocity.x > 0);
+        Engine.Run(50);
+        Assert.False(acid.gameObject);
+    }
+
+    [Fact]
+    public void ElektrikYukluit_repels_marbles_only_while_the_flag_is_on()
+    {
+        Scene.Play<ElektrikYukluit>();
+        Add("a", new Vector3(0, -40, 0));
+        GameObject b = Add("b", new Vector3(5, 5, 0), "Dusen"), c = Add("c", new Vector3(-5, 5, 0), "Dusen");
+        Engine.Run(10);
+        Assert.Equal(5f, b.transform.position.x);
+        GenelGravity.elektrik = true;
+        Engine.Run(10);
+        Assert.True(b.transform.position.x > 5);
+        Assert.True(c.transform.position.x < -5);
     }
 }

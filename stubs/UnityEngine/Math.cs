@@ -146,7 +146,7 @@ namespace UnityEngine
             double d = radians * 180 / Math.PI % 360;
             if (d < 0) d += 360;
             float f = (float)d;
-            return f >= 360f ? 0f : f;
+            return f >= 360f || f == 0 ? 0f : f;
         }
 
         public static Quaternion Inverse(Quaternion q)

@@ -25,8 +25,10 @@ namespace UnityEngine
 
     public class Object
     {
+        private static int made;
         private string objectName = "";
         internal bool destroyed;
+        internal readonly int id = ++made;
 
         public virtual string name { get { return objectName; } set { objectName = value; } }
 
