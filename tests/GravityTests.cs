@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class GravityTests
+public partial class GravityTests
 {
     public GravityTests()
     {
@@ -16,14 +16,6 @@ public class GravityTests
         GenelGravity.yapisik = 0;
     }
 
-    /// <summary>A body as Play's --add makes it, in the scene.</summary>
-    private static GameObject Add(string name, Vector3 position, string tag = "Untagged")
-    {
-        GameObject g = Scene.Body(name, position);
-        g.tag = tag;
-        Engine.Add(g);
-        return g;
-    }
 
     private static int Count(string name) { return Engine.Scene.Count(g => g.name == name); }
 
@@ -72,47 +64,10 @@ public class GravityTests
     }
 
     [Fact]
-    public void Donence_spins_360_degrees_a_second_about_z()
-    {
-        var s = Scene.Play<Donence>();
-        Engine.Run(10);
-        Assert.Equal(72f, s.transform.eulerAngles.z, 2);
-    }
-
-    [Fact]
-    public void UcgenDon_turns_by_where_it_stands_then_spins()
-    {
-        var s = Scene.Play<UcgenDon>(position: new Vector3(0, 100, 200));
-        Engine.Run(1);
-        Assert.Equal(-59, s.donus);
-        Assert.Equal(360 - 59 + 0.4f, s.transform.eulerAngles.y, 2);
-        Engine.Run(50);
-        Assert.Equal(360 - 59 + 20.4f, s.transform.eulerAngles.y, 2);
-    }
-
-    [Fact]
-    public void KaroDuzDur_sets_the_tile_flat()
-    {
-        var s = Scene.Play<KaroDuzDur>(s => s.transform.rotation = Quaternion.Euler(10, 20, 30));
-        Engine.Run(1);
-        Assert.Equal(Vector3.zero, s.transform.eulerAngles);
-    }
-
-    [Fact]
-    public void BekleOl_destroys_itself_after_two_seconds()
-    {
-        var s = Scene.Play<BekleOl>();
-        Engine.Run(100);
-        Assert.True(s.gameObject);
-        Engine.Run(2);
-        Assert.False(s.gameObject);
-    }
-
-    [Fact]
     public void Dusen_hit_at_relative_speed_10_adds_51_damage()
     {
         var s = Scene.Play<Dusen>(s => s.rigidbody.velocity = new Vector3(0, -10, 0));
-        Add("floor", new Vector3(0, -0.6f, 0));
+        Scene.Add("floor", new Vector3(0, -0.6f, 0));
         Engine.Run(3);
         Assert.Equal(51, s.carpmaHasar);
         Assert.Equal(1, s.carpmaSayisi);
@@ -122,7 +77,7 @@ public class GravityTests
     public void YapiskanDusen_sticks_on_a_hit_at_its_own_speed()
     {
         var s = Scene.Play<YapiskanDusen>(s => { s.Carpma = true; s.Yapismaihtimali = 1; s.rigidbody.velocity = new Vector3(0, -5, 0); });
-        Add("floor", new Vector3(0, -0.6f, 0));
+        Scene.Add("floor", new Vector3(0, -0.6f, 0));
         Engine.Run(3);
         Assert.True(s.rigidbody.isKinematic);
         Assert.Equal(1, GenelGravity.yapisik);
@@ -132,7 +87,7 @@ public class GravityTests
     public void AlanaGirinceParaAlGravity_takes_its_price_once_or_goes_when_money_is_short()
     {
         var zone = Scene.Play<AlanaGirinceParaAlGravity>(s => s.GetComponent<Collider>().isTrigger = true);
-        Add("piece", Vector3.zero);
+        Scene.Add("piece", Vector3.zero);
         Engine.Run(2);
         Assert.Equal(90, GenelGravity.para);
         Assert.Equal(1, zone.girdimmi);
@@ -141,7 +96,7 @@ public class GravityTests
         GenelGravity.para = 15;
         Time.timeScale = 0.5f;
         zone = Scene.Play<AlanaGirinceParaAlGravity>(s => s.GetComponent<Collider>().isTrigger = true);
-        Add("piece", Vector3.zero);
+        Scene.Add("piece", Vector3.zero);
         Engine.Run(4);
         Assert.False(zone.gameObject);
         Assert.Equal(15, GenelGravity.para);
@@ -149,25 +104,11 @@ public class GravityTests
     }
 
     [Fact]
-    public void AsitYapan_burns_and_pushes_what_stands_beside_it_then_goes()
-    {
-        GameObject near = Scene.Body("near", new Vector3(1, 0, 0));
-        var victim = near.AddComponent<AsitHasarGor>();
-        Engine.Add(near);
-        var acid = Scene.Play<AsitYapan>();
-        Engine.Run(2);
-        Assert.Equal(10f, victim.hitPoints, 3);
-        Assert.True(victim.rigidbody.velocity.x > 0);
-        Engine.Run(50);
-        Assert.False(acid.gameObject);
-    }
-
-    [Fact]
     public void ElektrikYukluit_repels_marbles_only_while_the_flag_is_on()
     {
         Scene.Play<ElektrikYukluit>();
-        Add("a", new Vector3(0, -40, 0));
-        GameObject b = Add("b", new Vector3(5, 5, 0), "Dusen"), c = Add("c", new Vector3(-5, 5, 0), "Dusen");
+        Scene.Add("a", new Vector3(0, -40, 0));
+        GameObject b = Scene.Add("b", new Vector3(5, 5, 0), "Dusen"), c = Scene.Add("c", new Vector3(-5, 5, 0), "Dusen");
         Engine.Run(10);
         Assert.Equal(5f, b.transform.position.x);
         GenelGravity.elektrik = true;

@@ -28,4 +28,13 @@ internal static class Scene
         Engine.Add(g);
         return script;
     }
+
+    /// <summary>A body as Play's --add makes it, in the scene.</summary>
+    public static GameObject Add(string name, Vector3 position, string tag = "Untagged")
+    {
+        GameObject g = Body(name, position);
+        g.tag = tag;
+        Engine.Add(g);
+        return g;
+    }
 }
