@@ -63,7 +63,7 @@ public class DusmanHareketKart : MonoBehaviour
 		float _distance = Mathf.Infinity;
 	     int _value = 0;
 	
-	    for(int i = 0; i < GenelKart.KacKart; i++)
+	    for(int i = 0; i <= GenelKart.KacKart; i++)
 	    {
 	        if(GenelKart.Sonuc[i] < _distance)
 	            if(GenelKart.yerX[i] != 0 && GenelKart.yerZ[i] != 0 )

@@ -48,10 +48,10 @@ public class GenelKart : MonoBehaviour
     public IEnumerator SonucF()
     {
         yield return new WaitForSeconds(3);
-        for (int i = 0; i < KacKart; i = checked(i + 1))
+        for (int i = 0; i <= KacKart; i = checked(i + 1))
         {
             Sonuc[i] = 0;
-            for (int j = 0; j < KacKart; j = checked(j + 1))
+            for (int j = 0; j <= KacKart; j = checked(j + 1))
             {
                 float dx = yerX[j] - yerX[i];
                 float dz = yerZ[j] - yerZ[i];
