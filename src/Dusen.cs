@@ -111,7 +111,7 @@ public void Main() {
 	if (bombami) {
 			// Three rounds after spawning a bomb always explodes; two rounds after, it explodes
 			// only once the round is past 15 s and it moves slowly.
-			if (object.Equals(this.Turum, GenelGravity.Tur - 3)) {
+			if (object.Equals(this.Turum, GenelGravity.Tur - 3) && !patlasinmi) {
 		    patlasinmi=true;
 			StartCoroutine(Patla());}
 	else if (object.Equals(this.Turum, GenelGravity.Tur - 2) &&  Time.timeSinceLevelLoad - GenelGravity.TurZamani >15 ) {
