@@ -412,6 +412,7 @@ internal static class Program
     private static void Report(Dictionary<FieldInfo, string> before)
     {
         Console.WriteLine("-- time " + Time.time.ToString("0.00", Inv) + ", " + Engine.Frame + " frames");
+        if (Screen.lockCursor) Console.WriteLine("Screen.lockCursor true");
         foreach (var (go, scene) in made)   // (adding zero below turns -0 into 0)
         {
             if (go == null)

@@ -31,7 +31,7 @@ public class DusmanHareket : MonoBehaviour
 		//to create a rotation from the forward axis ( 0, 0, 1 )
 		//to the axis we want to look at
 				
-		if (target == null || (Time.time - (float)aramazamani < 5))
+		if (target == null || (Time.time - System.Convert.ToSingle(aramazamani) < 5))
 		{
 			aramazamani = Time.time;
 			GtoT = FindClosestEnemy();
