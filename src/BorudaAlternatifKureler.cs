@@ -146,6 +146,8 @@ public class BorudaAlternatifKureler : MonoBehaviour {
 			malzeme.color = renk;
 			GenelEksoz.KureAdet = Sayac;
 			(((Transform)kure).GetComponent(typeof(KureColliderEgzoz)) as KureColliderEgzoz).Sayi = Sayac;
+			(((Transform)kure).GetComponent(typeof(KureColliderEgzoz)) as KureColliderEgzoz).oburscript = this;
+			(((Transform)kure).GetComponent(typeof(KureColliderEgzoz)) as KureColliderEgzoz).Hedef = Hedef;
 			// Step angle is 360 over the steps in a full circle; radius 10 and step 0.1 give about
 			// 5.73 degrees.
 			Quat = Quaternion.AngleAxis((360 / (((2 * (float)radi) * 3.1415927f) / hassasiyet)), aci);
