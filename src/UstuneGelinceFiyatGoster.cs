@@ -36,10 +36,10 @@ public class UstuneGelinceFiyatGoster : MonoBehaviour {
 			{
 				if(oburscript.girdimmi == 0)
 				{
-					call1 = Instantiate(KirmiziCarpi, position, Quaternion.identity);
+					Object carpi = Instantiate(KirmiziCarpi, position, Quaternion.identity);
 					carpili = true;
 					yield return new WaitForSeconds (2);
-					DestroyObject ((Object)call1);
+					DestroyObject (carpi);
 					carpili = false;
 				}
 			}

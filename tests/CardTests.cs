@@ -34,8 +34,9 @@ public class CardTests
         Engine.Run(400);
         Assert.Equal(1f, GenelKart.Sonuc[0]);
         Engine.Run(1);
-        Assert.Equal(200f / 512 / 216, GenelKart.Sonuc[0], 6);
-        Assert.Equal(200f / 216 / 512, GenelKart.Sonuc[1], 6);
+        Assert.Equal((200f / 512 + 400f / 64) / 216, GenelKart.Sonuc[0], 6);
+        Assert.Equal((200f / 216 + 200f / 64) / 512, GenelKart.Sonuc[1], 6);
+        Assert.Equal(100000f, GenelKart.Sonuc[2]);
     }
 
     [Fact]

@@ -189,6 +189,7 @@ public partial class GravityTests
         Near(new Vector3(0, 0, -8), GameObject.Find("KirmiziCarpi(Clone)").transform.position);
         Engine.Run(100);
         Assert.Equal(0, Count("KirmiziCarpi(Clone)"));
+        Assert.Null(text.GetComponent<TextMesh>());
     }
 
     [Fact]
