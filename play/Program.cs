@@ -413,7 +413,7 @@ internal static class Program
     {
         Console.WriteLine("-- time " + Time.time.ToString("0.00", Inv) + ", " + Engine.Frame + " frames");
         if (Screen.lockCursor) Console.WriteLine("Screen.lockCursor true");
-        foreach (var (go, scene) in made)   // (adding zero below turns -0 into 0)
+        foreach (var (go, scene) in made)
         {
             if (go == null)
             {
@@ -421,7 +421,7 @@ internal static class Program
                 continue;
             }
             Transform t = go.transform;
-            Console.WriteLine(go.name + (Engine.Scene.Contains(go) ? "" : " [asset]") + " position " + t.position + " rotation " + (t.eulerAngles + Vector3.zero)
+            Console.WriteLine(go.name + (Engine.Scene.Contains(go) ? "" : " [asset]") + " position " + t.position + " rotation " + t.eulerAngles
                 + " scale " + t.localScale + (t.parent == null ? "" : " parent " + t.parent.name)
                 + (t.childCount == 0 ? "" : " children " + Names(t.Cast<Transform>().Select(c => c.gameObject))) + (go.tag == "Untagged" ? "" : " tag " + go.tag));
             foreach (Component c in go.GetComponents(typeof(Component)).Where(c => !(c is Transform)))
