@@ -15,7 +15,7 @@ using UnityEngine;
     public Transform KametaT;
     private float hiz2 = 0f;
     public object hizEski;
-    public object taklaZaman;
+    public object taklaZaman = 0;
     public object zaman;
     public object ivme;
     public float hizz = 0f;

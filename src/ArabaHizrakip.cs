@@ -11,7 +11,7 @@ using UnityEngine;
 {
     public object hiz2;
     public object hizEski;
-    public object taklaZaman;
+    public object taklaZaman = 0;
     public object zaman;
 
     public virtual void Start()

@@ -15,7 +15,7 @@ public class Kamera3rd : MonoBehaviour
 
     public float y = 0f;
 
-    public object z;
+    public object z = 0;
 
     public object mesafe;
 

@@ -53,13 +53,14 @@ public class CarTests : IDisposable
             f.SetValue(s, Wheel(f.Name, Vector3.zero));
     }
 
-    /// <summary>A moving car, turned after its first step (its timer is null until a step has set it).</summary>
+    /// <summary>A moving car, turned from the start.</summary>
     private static T Car<T>(Vector3 velocity, Vector3 euler) where T : MonoBehaviour
     {
-        T s = Scene.Play<T>(s => s.rigidbody.velocity = velocity);
-        Engine.Run(1);
-        s.transform.eulerAngles = euler;
-        return s;
+        return Scene.Play<T>(s =>
+        {
+            s.rigidbody.velocity = velocity;
+            s.transform.eulerAngles = euler;
+        });
     }
 
     [Fact]
@@ -77,7 +78,7 @@ public class CarTests : IDisposable
     {
         MainCamera();
         Car<ArabaHizBukum>(new Vector3(10, 0, 0), Vector3.zero);
-        Engine.Run(2);
+        Engine.Run(3);
         Assert.Equal(new[] { "(0.2, 0.2, 0.2)", "36", "36", "36" }, Engine.Log);
     }
 

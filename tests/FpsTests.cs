@@ -125,7 +125,7 @@ public class FpsTests
     public void Kamera3rd_looks_at_its_target_and_closes_in()
     {
         GameObject target = Scene.Body("target", new Vector3(0, 0, 100));
-        var s = Scene.Play<Kamera3rd>(s => s.target = target.transform, new Vector3(0, 20, 0));
+        var s = Scene.Play<Kamera3rd>(s => s.target = target.transform, new Vector3(0, 5, 0));
         Engine.Run(100);
         Vector3 to = target.transform.position - s.transform.position;
         Assert.InRange(to.magnitude, 20, 25);

@@ -325,9 +325,10 @@ public partial class GravityTests
     public void KamerayaBakGravity_turns_its_top_to_the_camera()
     {
         MainCamera();
-        var s = Scene.Play<KamerayaBakGravity>();
+        var s = Scene.Play<KamerayaBakGravity>(null, new Vector3(10, 1, -10));
         Engine.Run(1);
-        Near(new Vector3(0, 1, -10).normalized, s.transform.up);
+        Near(new Vector3(-1, 0, 0), s.transform.up);
+        Assert.Equal(new Vector3(90, 270, 0).ToString(), s.transform.eulerAngles.ToString());
     }
 
     [Fact]

@@ -94,13 +94,17 @@ public class PipeTests
             s.Baslangic2.position = new Vector3(50, 0, 0);
             s.prefab = Asset("prefab");
             s.prefab.gameObject.AddComponent<KureColliderEgzoz>();
+            s.prefab.GetComponent<Collider>().isTrigger = true;
             s.Hedef = hedef;
             s.hassasiyet = 1;
             s.MaxNesil = s.MaxBirey = 1;
             s.ParcaSayisi = 2;
         });
         Scene.Play<GenelEksoz>();
+        Scene.Add("w1", Vector3.zero, "Duvar").transform.localScale = new Vector3(6, 6, 6);
+        Scene.Add("w2", new Vector3(50, 0, 0), "Duvar").transform.localScale = new Vector3(6, 6, 6);
         Engine.Run(100);
+        Assert.Equal(2, GenelEksoz.DuvarCezaA.Cast<int>().Count(n => n > 0));
         GameObject[] k = All("prefab(Clone)");
         Assert.Equal(2, GenelEksoz.ToplamBoru);
         Assert.True(GenelEksoz.Bitti);

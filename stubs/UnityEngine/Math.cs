@@ -124,7 +124,7 @@ namespace UnityEngine
             {
                 double m12 = 2.0 * ((double)y * z - (double)x * w);
                 double ex, ey, ez;
-                if (Math.Abs(m12) < 0.9999999)
+                if (Math.Abs(m12) < 0.999999)
                 {
                     ex = Math.Asin(-m12);
                     ey = Math.Atan2(2.0 * ((double)x * z + (double)y * w), 1 - 2.0 * ((double)x * x + (double)y * y));
