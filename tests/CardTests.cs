@@ -15,21 +15,12 @@ public class CardTests
         Genel.para = 700;
     }
 
-    /// <summary>Puts a card's place into GenelKart as kartYerBildir does.</summary>
-    private static void Card(float x, float y, float z)
-    {
-        int k = ++GenelKart.KacKart;
-        GenelKart.yerX[k] = x;
-        GenelKart.yerY[k] = y;
-        GenelKart.yerZ[k] = z;
-    }
-
     [Fact]
     public void GenelKart_scores_the_cards_at_8_s()
     {
-        Card(10, 6, 10);
-        Card(20, 8, 20);
-        Card(30, 4, 10);
+        Scene.Play<kartYerBildir>(position: new Vector3(10, 6, 10));
+        Scene.Play<kartYerBildir>(position: new Vector3(20, 8, 20));
+        Scene.Play<kartYerBildir>(position: new Vector3(30, 4, 10));
         Scene.Play<GenelKart>();
         Engine.Run(400);
         Assert.Equal(1f, GenelKart.Sonuc[0]);
@@ -51,13 +42,16 @@ public class CardTests
     }
 
     [Fact]
-    public void DusmanHareketKart_marks_the_card_and_turns_to_it()
+    public void DusmanHareketKart_marks_the_lowest_scored_card_and_turns_to_it()
     {
-        Card(10, 6, 10);
+        Scene.Play<kartYerBildir>(position: new Vector3(10, 6, 10));
+        Scene.Play<kartYerBildir>(position: new Vector3(20, 6, 20));
+        Scene.Play<kartYerBildir>(position: new Vector3(15, 10, 15));
+        Scene.Play<GenelKart>();
         var s = Scene.Play<DusmanHareketKart>(s => { s.fze = Engine.Asset("fze"); s.Kure = Engine.Asset("Kure"); });
-        Engine.Run(251);
-        Vector3 kure = Engine.Scene.Single(g => g.name == "Kure(Clone)").transform.position;
-        Assert.Equal((10f, 10f), (kure.x, kure.z));
+        Engine.Run(501);
+        Vector3 kure = Engine.Scene.Last(g => g.name == "Kure(Clone)").transform.position;
+        Assert.Equal((15f, 15f), (kure.x, kure.z));
         Engine.Run(20);
         Assert.Equal(45f, s.transform.eulerAngles.y, 2);
         Assert.Contains(Engine.Scene, g => g.name == "fze(Clone)");

@@ -65,7 +65,6 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
         public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
         public static void DestroyObject(Object obj) { Engine.Destroy(obj, 0); }
-        public static void DestroyObject(Object obj, float t) { Engine.Destroy(obj, t); }
     }
 
     public sealed class GameObject : Object
@@ -75,10 +74,6 @@ namespace UnityEngine
         private string tagValue = "Untagged";
 
         public int layer;
-
-        public GameObject() : this("New Game Object") { }
-
-        public GameObject(string name) : this(name, true) { }
 
         internal GameObject(string name, bool intoScene)
         {
@@ -100,8 +95,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
 
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-
-        public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
 
         public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c)).ToArray(); }
 
@@ -177,7 +170,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) { return go.GetComponent(type); }
         public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-        public Component GetComponent(string type) { return go.GetComponent(type); }
         public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
         public bool CompareTag(string tag) { return go.CompareTag(tag); }
 
@@ -187,7 +179,7 @@ namespace UnityEngine
         }
 
         /// <summary>A copy of this component for a clone's object: the engine's own parts copy all their
-        /// state; a script is made anew and gets its public and [SerializeField] fields, arrays copied.</summary>
+        /// state; a script is made anew and gets the public fields of its own classes, arrays copied.</summary>
         internal virtual Component CloneFor(GameObject owner)
         {
             Component c;
@@ -241,9 +233,7 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 

@@ -35,7 +35,7 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+        public Vector3 position { get { return transform.position; } }
 
         public void AddForce(Vector3 force) { this.force += force; }
         public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
@@ -194,10 +194,6 @@ namespace UnityEngine
 
     public class Collision
     {
-        public GameObject gameObject;
-        public Collider collider;
-        public Rigidbody rigidbody;
-        public Transform transform;
         public Vector3 relativeVelocity;
         public ContactPoint[] contacts;
     }
@@ -205,7 +201,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
         public Collider collider;
         public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
@@ -293,7 +288,7 @@ namespace UnityEngine
                 }
                 if (miss || inside || enter >= best) continue;
                 best = enter;
-                hit = new RaycastHit { point = origin + d * enter, distance = enter, collider = c };
+                hit = new RaycastHit { point = origin + d * enter, collider = c };
             }
             return hit.collider != null;
         }
@@ -375,10 +370,6 @@ namespace UnityEngine
             Rigidbody sb = self.attachedRigidbody, ob = other.attachedRigidbody;
             return new Collision
             {
-                gameObject = other.gameObject,
-                collider = other,
-                rigidbody = ob,
-                transform = other.transform,
                 relativeVelocity = (sb == null ? Vector3.zero : sb.velocity) - (ob == null ? Vector3.zero : ob.velocity),
                 contacts = new[] { new ContactPoint { point = (lo + hi) / 2, normal = normal } }
             };

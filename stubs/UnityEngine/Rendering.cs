@@ -44,7 +44,7 @@ namespace UnityEngine
 
         public bool enabled = true;
 
-        public Material material { get { return materialValue; } set { materialValue = value; } }
+        public Material material { get { return materialValue; } }
 
         internal override Component CloneFor(GameObject owner)
         {

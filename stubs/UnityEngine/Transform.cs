@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World = 0, Self = 1 }
-
     public class Transform : Component, IEnumerable
     {
         private Vector3 localPositionValue;
@@ -14,8 +12,6 @@ namespace UnityEngine
         private Transform parentValue;
         internal List<Transform> children = new List<Transform>();
 
-        public Vector3 localPosition { get { return localPositionValue; } set { localPositionValue = value; } }
-        public Quaternion localRotation { get { return localRotationValue; } set { localRotationValue = value; } }
         public Vector3 localScale { get { return localScaleValue; } set { localScaleValue = value; } }
 
         public Vector3 position
@@ -85,7 +81,6 @@ namespace UnityEngine
         public void Rotate(Vector3 axis, float angle) { localRotationValue *= Quaternion.AngleAxis(angle, axis); }
 
         public void LookAt(Transform target) { if (target != null) LookAt(target.position, Vector3.up); }
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
         {
