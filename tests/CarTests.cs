@@ -30,16 +30,6 @@ public class CarTests : IDisposable
         Directory.SetCurrentDirectory(scratch);
     }
 
-    private static Transform MainCamera()
-    {
-        GameObject c = Engine.Asset("Main Camera");
-        c.tag = "MainCamera";
-        c.AddComponent<Camera>();
-        c.transform.position = new Vector3(0, 1, -10);
-        Engine.Add(c);
-        return c.transform;
-    }
-
     private static WheelCollider Wheel(string name, Vector3 position)
     {
         GameObject g = Scene.Body(name, position);
@@ -66,7 +56,7 @@ public class CarTests : IDisposable
     [Fact]
     public void ArabaHiz_rights_the_car_after_three_seconds_overturned_and_nudges_the_camera()
     {
-        Transform cam = MainCamera();
+        Transform cam = Scene.MainCamera();
         var s = Car<ArabaHiz>(new Vector3(10, 0, 0), new Vector3(0, 0, 180));
         Engine.Run(180);
         Assert.True(s.transform.up.y > 0.99f);
@@ -76,7 +66,7 @@ public class CarTests : IDisposable
     [Fact]
     public void ArabaHizBukum_logs_the_inertia_tensor_then_the_speed_in_km_h()
     {
-        MainCamera();
+        Scene.MainCamera();
         Car<ArabaHizBukum>(new Vector3(10, 0, 0), Vector3.zero);
         Engine.Run(3);
         Assert.Equal(new[] { "(0.2, 0.2, 0.2)", "36", "36", "36" }, Engine.Log);
@@ -85,7 +75,7 @@ public class CarTests : IDisposable
     [Fact]
     public void ArabaHizF1_turns_half_about_x_after_three_seconds_pitched()
     {
-        MainCamera();
+        Scene.MainCamera();
         var s = Car<ArabaHizF1>(new Vector3(10, 0, 0), new Vector3(30, 0, 0));
         Engine.Run(180);
         Assert.Equal(330f, s.transform.eulerAngles.x, 1);
@@ -94,7 +84,7 @@ public class CarTests : IDisposable
     [Fact]
     public void ArabaHizYuvarlak_nudges_the_camera_and_never_flips()
     {
-        Transform cam = MainCamera();
+        Transform cam = Scene.MainCamera();
         var s = Car<ArabaHizYuvarlak>(new Vector3(10, 0, 0), new Vector3(0, 0, 180));
         Engine.Run(200);
         Assert.Equal(180f, s.transform.eulerAngles.z, 1);

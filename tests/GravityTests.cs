@@ -19,18 +19,16 @@ public partial class GravityTests
     }
 
 
-    private static int Count(string name) { return Engine.Scene.Count(g => g.name == name); }
-
     [Fact]
     public void GenelGravity_Escape_makes_the_pause_menu_its_child()
     {
         var manager = Scene.Play<GenelGravity>(s => { s.PauseMenu = Engine.Asset("PauseMenu"); s.Gameover = Engine.Asset("Gameover"); });
         Engine.Run(50);
-        Assert.Equal(0, Count("PauseMenu(Clone)"));
+        Assert.Equal(0, Scene.All("PauseMenu(Clone)").Length);
         Input.Hold("escape", true);
         Engine.Run(5);
         Assert.True(GenelGravity.Pausemu);
-        Assert.Equal(1, Count("PauseMenu(Clone)"));
+        Assert.Equal(1, Scene.All("PauseMenu(Clone)").Length);
         Assert.Equal(manager.transform, GameObject.Find("PauseMenu(Clone)").transform.parent);
     }
 
@@ -40,7 +38,7 @@ public partial class GravityTests
         GenelGravity.Health = 0;
         Scene.Play<GenelGravity>(s => { s.PauseMenu = Engine.Asset("PauseMenu"); s.Gameover = Engine.Asset("Gameover"); });
         Engine.Run(100);
-        Assert.True(Count("Gameover(Clone)") > 0);
+        Assert.True(Scene.All("Gameover(Clone)").Length > 0);
         Assert.False(Engine.Ended);
         Engine.Run(10);
         Assert.True(Engine.Ended);
@@ -124,8 +122,8 @@ public partial class GravityTests
     {
         Scene.Play<yolcuUretmeGravity>(s => { s.resim8 = Engine.Asset("resim8"); s.yolcu7 = Engine.Asset("yolcu7").transform; });
         Engine.Run(510);
-        Assert.Equal(40, Count("yolcu7(Clone)"));
-        Assert.Equal(1, Count("resim8(Clone)"));
+        Assert.Equal(40, Scene.All("yolcu7(Clone)").Length);
+        Assert.Equal(1, Scene.All("resim8(Clone)").Length);
         Assert.Equal(10, GenelGravity.TurZamani);
         Assert.Equal(0, GenelGravity.Tur);
         Engine.Run(300);
@@ -139,8 +137,8 @@ public partial class GravityTests
         // Seed 1: the first draw (0.249) falls both under ihtimal1 and in [ihtimal2, ihtimal3): yolcu1 and yolcu3.
         Scene.Play<yolcuUretmeGravity2>(s => { s.yolcu1 = Engine.Asset("yolcu1").transform; s.yolcu3 = Engine.Asset("yolcu3").transform; });
         Engine.Run(150);
-        int threes = Count("yolcu3(Clone)");
-        Assert.Equal(40, Count("yolcu1(Clone)"));
+        int threes = Scene.All("yolcu3(Clone)").Length;
+        Assert.Equal(40, Scene.All("yolcu1(Clone)").Length);
         Assert.True(threes > 0);
         Assert.Equal(40 + 4 * threes, GenelGravity.YolcuSayac);
     }
@@ -157,7 +155,7 @@ public partial class GravityTests
         Assert.True(s.transform.localScale.x > 5);
         Engine.Run(40);
         Assert.False(s.gameObject);
-        Assert.Equal(1, Count("explosionPrefab(Clone)"));
+        Assert.Equal(1, Scene.All("explosionPrefab(Clone)").Length);
         Assert.Equal(0, GenelGravity.YolcuSayac);
     }
 
@@ -206,7 +204,7 @@ public partial class GravityTests
         var s = Scene.Play<BuyukYapiskanDusen>(s => { s.Yapismaihtimali = 1; s.Engel = Engine.Asset("Engel"); s.rigidbody.velocity = new Vector3(0, -5, 0); });
         Scene.Add("floor", new Vector3(0, -0.6f, 0));
         Engine.Run(3);
-        Assert.Equal(1, Count("Engel(Clone)"));
+        Assert.Equal(1, Scene.All("Engel(Clone)").Length);
         Assert.Equal(-1, GenelGravity.YolcuSayac);
     }
 

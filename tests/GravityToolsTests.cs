@@ -56,15 +56,6 @@ public partial class GravityTests
         Assert.False(acid.gameObject);
     }
 
-    private static void MainCamera()
-    {
-        GameObject cam = Engine.Asset("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        cam.transform.position = new Vector3(0, 1, -10);
-        Engine.Add(cam);
-    }
-
     private static void Click(Component c)
     {
         Input.pointerObject = c.gameObject;
@@ -73,8 +64,6 @@ public partial class GravityTests
         Input.Hold("mouse 0", false);
         Engine.Run(1);
     }
-
-    private static GameObject[] Clones(string name) { return Engine.Scene.Where(g => g.name == name).ToArray(); }
 
     private static void Near(Vector3 expected, Vector3 actual) { Assert.True(Vector3.Distance(expected, actual) < 0.01f, expected + " != " + actual); }
 
@@ -89,7 +78,7 @@ public partial class GravityTests
     [Fact]
     public void DragObjectGravity_drags_the_piece_in_slow_time_and_pushes_marbles_away()
     {
-        MainCamera();
+        Scene.MainCamera();
         var s = Scene.Play<DragObjectGravity>();
         GameObject d = Scene.Add("d", new Vector3(10, 0, 0), "Dusen");
         Input.mousePosition = new Vector3(400, 300, 0);
@@ -158,7 +147,7 @@ public partial class GravityTests
         s.gameObject.SendMessage("Donence", 2500);
         Engine.Run(1);
         Assert.False(s.gameObject);
-        Assert.Equal(1, Count("DegirmenKirik(Clone)"));
+        Assert.Equal(1, Scene.All("DegirmenKirik(Clone)").Length);
     }
 
     [Fact]
@@ -167,7 +156,7 @@ public partial class GravityTests
         var s = Scene.Play<UstuneGelinceAciklamaGoster>(s => { s.oburscript = Engine.Asset("o").AddComponent<DragObjectGravity>(); s.target1 = Engine.Asset("target1").AddComponent<TextMesh>(); });
         Input.pointerObject = s.gameObject;
         Engine.Run(45);
-        Assert.Equal(0, Count("target1(Clone)"));
+        Assert.Equal(0, Scene.All("target1(Clone)").Length);
         Engine.Run(10);
         GameObject text = GameObject.Find("target1(Clone)");
         Assert.Equal("Obsatacle", text.GetComponent<TextMesh>().text);
@@ -188,7 +177,7 @@ public partial class GravityTests
         Near(new Vector3(-5, 0, 0), text.transform.position);
         Near(new Vector3(0, 0, -8), GameObject.Find("KirmiziCarpi(Clone)").transform.position);
         Engine.Run(100);
-        Assert.Equal(0, Count("KirmiziCarpi(Clone)"));
+        Assert.Equal(0, Scene.All("KirmiziCarpi(Clone)").Length);
         Assert.Null(text.GetComponent<TextMesh>());
     }
 
@@ -225,8 +214,8 @@ public partial class GravityTests
         Assert.Equal(1000f, mill.hitPoints);
         Engine.Run(260);
         Assert.False(w);
-        Assert.Equal(1, Count("DegirmenKirik(Clone)"));
-        Assert.Equal(2, Count("explosionPrefab(Clone)"));
+        Assert.Equal(1, Scene.All("DegirmenKirik(Clone)").Length);
+        Assert.Equal(2, Scene.All("explosionPrefab(Clone)").Length);
     }
 
     [Fact]
@@ -304,10 +293,10 @@ public partial class GravityTests
         Engine.Run(1);
         Input.Hold("c", false);
         Engine.Run(55);
-        Assert.Equal(0, Count("KameraDusen(Clone)"));
+        Assert.Equal(0, Scene.All("KameraDusen(Clone)").Length);
         Input.Hold("c", true);
         Engine.Run(1);
-        Assert.Equal(1, Count("KameraDusen(Clone)"));
+        Assert.Equal(1, Scene.All("KameraDusen(Clone)").Length);
     }
 
     [Fact]
@@ -324,7 +313,7 @@ public partial class GravityTests
     [Fact]
     public void KamerayaBakGravity_turns_its_top_to_the_camera()
     {
-        MainCamera();
+        Scene.MainCamera();
         var s = Scene.Play<KamerayaBakGravity>(null, new Vector3(10, 1, -10));
         Engine.Run(1);
         Near(new Vector3(-1, 0, 0), s.transform.up);
@@ -334,7 +323,7 @@ public partial class GravityTests
     [Fact]
     public void KamerayaBak_turns_its_back_to_the_camera()
     {
-        MainCamera();
+        Scene.MainCamera();
         var s = Scene.Play<KamerayaBak>();
         Engine.Run(1);
         Near(-new Vector3(0, 1, -10).normalized, s.transform.forward);
@@ -423,7 +412,7 @@ public partial class GravityTests
         prefab.AddComponent<HingeJoint>();
         Scene.Play<yuvarlakDalgaYap>(s => { s.n = 12; s.prefab = prefab.transform; });
         Engine.Run(1);
-        GameObject[] ring = Clones("prefab(Clone)");
+        GameObject[] ring = Scene.All("prefab(Clone)");
         Assert.Equal(12, ring.Length);
         for (int i = 0; i < 12; i++)
         {
@@ -437,7 +426,7 @@ public partial class GravityTests
     {
         var s = Scene.Play<DalgaYap>(s => s.prefab = Engine.Asset("prefab").transform);
         Engine.Run(1);
-        GameObject[] wave = Clones("prefab(Clone)");
+        GameObject[] wave = Scene.All("prefab(Clone)");
         Assert.Equal(100, wave.Length);
         Near(new Vector3(300, 0, 300), wave[0].transform.position);
         Near(new Vector3(597, 0, 300), wave[99].transform.position);
@@ -468,7 +457,7 @@ public partial class GravityTests
     {
         var s = Scene.Play<DuzlemselDagit>(s => s.prefab = Engine.Asset("prefab").transform);
         Engine.Run(1);
-        GameObject[] grid = Clones("prefab(Clone)");
+        GameObject[] grid = Scene.All("prefab(Clone)");
         Assert.Equal(900, grid.Length);
         Near(new Vector3(10, 0, 0), grid[30].transform.position);
         Near(new Vector3(290, 0, 290), grid[899].transform.position);
@@ -480,7 +469,7 @@ public partial class GravityTests
     {
         var s = Scene.Play<kupYap>(s => s.prefab = Engine.Asset("prefab").transform, new Vector3(1, 2, 3));
         Engine.Run(1);
-        GameObject[] row = Clones("prefab(Clone)");
+        GameObject[] row = Scene.All("prefab(Clone)");
         Assert.Equal(20, row.Length);
         Near(new Vector3(21, 2, -7), row[0].transform.position);
         Near(new Vector3(401, 2, -197), row[19].transform.position);
@@ -492,7 +481,7 @@ public partial class GravityTests
     {
         var s = Scene.Play<ucgenYap>(s => s.prefab = Engine.Asset("prefab"));
         Engine.Run(1);
-        GameObject[] fan = Clones("prefab(Clone)");
+        GameObject[] fan = Scene.All("prefab(Clone)");
         Assert.Equal(180, fan.Length);
         Assert.Equal(4f, Vector3.Angle(Vector3.forward, fan[0].transform.forward), 2);
         Assert.Equal(2f, Vector3.Angle(fan[0].transform.forward, fan[1].transform.forward), 2);
@@ -504,7 +493,7 @@ public partial class GravityTests
     {
         var s = Scene.Play<ucgenYapGuzel>(s => s.prefab = Engine.Asset("prefab").transform);
         Engine.Run(1);
-        GameObject[] fan = Clones("prefab(Clone)");
+        GameObject[] fan = Scene.All("prefab(Clone)");
         Assert.Equal(180, fan.Length);
         Assert.Equal(2f, Vector3.Angle(Vector3.forward, fan[0].transform.forward), 2);
         Assert.Equal(2f, Vector3.Angle(fan[0].transform.forward, fan[1].transform.forward), 2);

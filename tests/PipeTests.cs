@@ -20,12 +20,10 @@ public class PipeTests
 
     private static Transform Asset(string name) { return Scene.Body(name).transform; }
 
-    private static GameObject[] All(string name) { return Engine.Scene.Where(g => g.name == name).ToArray(); }
-
     /// <summary>The first part's circle: radius 20 round (100,100,100).</summary>
     private static void OnFirstRing(string name)
     {
-        Assert.All(All(name), g => Assert.Equal(20, Vector3.Distance(g.transform.position, C), 3));
+        Assert.All(Scene.All(name), g => Assert.Equal(20, Vector3.Distance(g.transform.position, C), 3));
     }
 
     [Fact]
@@ -33,12 +31,12 @@ public class PipeTests
     {
         var s = Scene.Play<BorudaKureler>(s => { s.ParcaSayisi = 2; s.prefab = Asset("prefab"); s.prefab2 = Asset("prefab2"); });
         Engine.Run(1);
-        Assert.Equal(64, All("prefab2(Clone)").Length);
-        Assert.NotEmpty(All("prefab(Clone)"));
+        Assert.Equal(64, Scene.All("prefab2(Clone)").Length);
+        Assert.NotEmpty(Scene.All("prefab(Clone)"));
         OnFirstRing("prefab2(Clone)");
         OnFirstRing("prefab(Clone)");
         Engine.Run(5);
-        Assert.Equal(128, All("prefab2(Clone)").Length);
+        Assert.Equal(128, Scene.All("prefab2(Clone)").Length);
         Assert.True(Vector3.Angle(s.NormalOfplane, Vector3.one) > 1);
     }
 
@@ -47,11 +45,11 @@ public class PipeTests
     {
         Scene.Play<BorudaKurelerYedek>(s => { s.prefab = Asset("prefab"); s.prefab2 = Asset("prefab2"); });
         Engine.Run(1);
-        Assert.Equal(C, All("prefab2(Clone)").Single().transform.position);
-        Assert.NotEmpty(All("prefab(Clone)"));
+        Assert.Equal(C, Scene.All("prefab2(Clone)").Single().transform.position);
+        Assert.NotEmpty(Scene.All("prefab(Clone)"));
         OnFirstRing("prefab(Clone)");
         Engine.Run(5);
-        Assert.NotEqual(C, All("prefab2(Clone)")[1].transform.position);
+        Assert.NotEqual(C, Scene.All("prefab2(Clone)")[1].transform.position);
     }
 
     [Fact]
@@ -59,12 +57,12 @@ public class PipeTests
     {
         Scene.Play<BorudaKurelerYedek2>(s => { s.prefab = Asset("prefab"); s.prefab2 = Asset("prefab2"); });
         Engine.Run(1);
-        Assert.Equal(63, All("prefab2(Clone)").Length);
-        Assert.All(All("prefab2(Clone)"), g => Assert.Equal(0.1f, g.renderer.material.color.a));
+        Assert.Equal(63, Scene.All("prefab2(Clone)").Length);
+        Assert.All(Scene.All("prefab2(Clone)"), g => Assert.Equal(0.1f, g.renderer.material.color.a));
         OnFirstRing("prefab2(Clone)");
-        Assert.Equal(100, All("prefab(Clone)")[0].renderer.material.color.r);
+        Assert.Equal(100, Scene.All("prefab(Clone)")[0].renderer.material.color.r);
         Engine.Run(5);
-        Assert.Equal(126, All("prefab2(Clone)").Length);
+        Assert.Equal(126, Scene.All("prefab2(Clone)").Length);
     }
 
     [Fact]
@@ -73,11 +71,11 @@ public class PipeTests
         // Random.seed 1 (Engine.Reset): the second ring turns by 7.8 degrees.
         var s = Scene.Play<BorudaKurelerYedek3>(s => { s.prefab = Asset("prefab"); s.prefab2 = Asset("prefab2"); });
         Engine.Run(1);
-        Assert.Equal(64, All("prefab2(Clone)").Length);
-        Assert.Equal(new Vector3(6, 6, 6), All("prefab2(Clone)")[0].transform.localScale);
+        Assert.Equal(64, Scene.All("prefab2(Clone)").Length);
+        Assert.Equal(new Vector3(6, 6, 6), Scene.All("prefab2(Clone)")[0].transform.localScale);
         OnFirstRing("prefab(Clone)");
         Engine.Run(5);
-        Assert.Equal(128, All("prefab2(Clone)").Length);
+        Assert.Equal(128, Scene.All("prefab2(Clone)").Length);
         Assert.Equal(7.8f, Vector3.Angle(s.NormalOfplane, Vector3.one), 1);
     }
 
@@ -105,7 +103,7 @@ public class PipeTests
         Scene.Add("w2", new Vector3(50, 0, 0), "Duvar").transform.localScale = new Vector3(6, 6, 6);
         Engine.Run(100);
         Assert.Equal(2, GenelEksoz.DuvarCezaA.Cast<int>().Count(n => n > 0));
-        GameObject[] k = All("prefab(Clone)");
+        GameObject[] k = Scene.All("prefab(Clone)");
         Assert.Equal(2, GenelEksoz.ToplamBoru);
         Assert.True(GenelEksoz.Bitti);
         Assert.Equal(k.Length, GenelEksoz.KureAdet);

@@ -15,8 +15,6 @@ public class RoadDefenceTests
         Genel.HasarZaman = null;
     }
 
-    private static int Count(string name) { return Engine.Scene.Count(g => g.name == name); }
-
     private static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
 
     private static GameObject T(int i) { return Engine.Asset("target" + i); }
@@ -62,9 +60,9 @@ public class RoadDefenceTests
     {
         Scene.Play<yolcuUretme>(s => s.yolcu = Engine.Asset("yolcu").transform);
         Engine.Run(500);
-        Assert.Equal(0, Count("yolcu(Clone)"));
+        Assert.Equal(0, Scene.All("yolcu(Clone)").Length);
         Engine.Run(1);
-        Assert.Equal(30, Count("yolcu(Clone)"));
+        Assert.Equal(30, Scene.All("yolcu(Clone)").Length);
         Assert.Equal(30, Genel.YolcuSayac);
         Assert.Equal(10.02f, (float)Genel.HasarZaman, 3);
         Assert.Equal(new Vector3(900, 300, 0), Engine.Scene.Last().transform.position);
@@ -135,7 +133,7 @@ public class RoadDefenceTests
         var s = Scene.Play<KureCogaltmaOyunu>(s => s.target1 = s.target2 = s.target3 = s.target4 = s.target5 = t);
         Input.pointerObject = s.gameObject;
         Engine.Run(3);
-        Assert.Equal(15, Count("t(Clone)"));
+        Assert.Equal(15, Scene.All("t(Clone)").Length);
         Assert.True(s.transform.position.y > 0);
         Assert.NotEqual(1f, s.renderer.material.color.r);
     }
@@ -148,7 +146,7 @@ public class RoadDefenceTests
         var s = Scene.Play<DusmanHareket>(s => { s.fze = Engine.Asset("fze"); s.target = Engine.Asset("target").transform; });
         Engine.Run(150);
         Assert.Equal(90f, s.transform.eulerAngles.y, 2);
-        Assert.Equal(1, Count("fze(Clone)"));
+        Assert.Equal(1, Scene.All("fze(Clone)").Length);
     }
 
     [Fact]
@@ -157,10 +155,10 @@ public class RoadDefenceTests
         // Random.seed 1 (Engine.Reset): rast 0.746, a burst each 2.746 s.
         var s = Scene.Play<DusmanFuzeAt>(s => s.fze = Engine.Asset("fze"));
         Engine.Run(100);
-        Assert.Equal(5, Count("fze(Clone)"));
+        Assert.Equal(5, Scene.All("fze(Clone)").Length);
         Assert.Equal(new Vector3(0, 0, 3), At("fze(Clone)"));
         Engine.Run(150);
-        Assert.Equal(10, Count("fze(Clone)"));
+        Assert.Equal(10, Scene.All("fze(Clone)").Length);
         s.gameObject.SendMessage("Saldr");
         Assert.Equal(1, s.saldrsammi);
     }
@@ -276,10 +274,10 @@ public class RoadDefenceTests
     {
         Scene.Play<kureAt>(s => s.fze = Engine.Asset("fze"));
         Engine.Run(90);
-        int first = Count("fze(Clone)");
+        int first = Scene.All("fze(Clone)").Length;
         Engine.Run(20);
         Assert.InRange(first, 4, 6);
-        Assert.InRange(Count("fze(Clone)") - first, 4, 6);
+        Assert.InRange(Scene.All("fze(Clone)").Length - first, 4, 6);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +29,20 @@ internal static class Scene
         Engine.Add(g);
         return script;
     }
+
+    /// <summary>The Main Camera as Play makes it, in the scene.</summary>
+    public static Transform MainCamera()
+    {
+        GameObject c = Engine.Asset("Main Camera");
+        c.tag = "MainCamera";
+        c.AddComponent<Camera>();
+        c.transform.position = new Vector3(0, 1, -10);
+        Engine.Add(c);
+        return c.transform;
+    }
+
+    /// <summary>The objects in the scene with this name.</summary>
+    public static GameObject[] All(string name) { return Engine.Scene.Where(g => g.name == name).ToArray(); }
 
     /// <summary>A body as Play's --add makes it, in the scene.</summary>
     public static GameObject Add(string name, Vector3 position, string tag = "Untagged")
