@@ -1,6 +1,6 @@
 /*
  * Each physics step, it fixes the car's centre of mass, measures speed and velocity change, flips
- * the car after more than three seconds pitched, and nudges the main camera by the change in
+ * the car after more than three seconds overturned, and nudges the main camera by the change in
  * speed. Values from the previous step are read before they are overwritten, so the order of
  * assignments matters.
  */
@@ -48,9 +48,8 @@ using UnityEngine;
         // 0), which returns -90, so ivme is 0.
         ivme = ((_this.getAngleOfPointOnCircle((ivmex * -1), (ivmez * -1)) * -1) - 90);
         hiz2 = rigidbody.velocity.magnitude;
-        // Unlike the roll-based check, this counts time while eulerAngles.x is strictly between 0
-        // and 180, so an angle of exactly 0 resets the count.
-        if (((0 < transform.eulerAngles.x) && (transform.eulerAngles.x < 180)))
+        // A roll past 90 degrees either way about z counts as overturned.
+        if (((90 < transform.eulerAngles.z) && (transform.eulerAngles.z < 270)))
         {
             taklaZaman = RuntimeServices.InvokeBinaryOperator("op_Addition", taklaZaman, Time.deltaTime);
         }

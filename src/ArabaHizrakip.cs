@@ -1,6 +1,6 @@
 /*
  * Each frame, it sets the rival car's centre of mass, keeps its squared speed, and flips it after
- * more than three seconds pitched.
+ * more than three seconds overturned.
  */
 using System;
 using Boo.Lang.Runtime;
@@ -24,9 +24,9 @@ using UnityEngine;
         hizEski = hiz2;
         // This is the squared speed, not the speed.
         hiz2 = rigidbody.velocity.sqrMagnitude;
-        // Runs in Update, so time is counted in frame durations while eulerAngles.x is strictly
-        // between 0 and 180.
-        if (((0 < transform.eulerAngles.x) && (transform.eulerAngles.x < 180)))
+        // Runs in Update, so time is counted in frame durations while the roll about z is past 90
+        // degrees either way.
+        if (((90 < transform.eulerAngles.z) && (transform.eulerAngles.z < 270)))
         {
             taklaZaman = RuntimeServices.InvokeBinaryOperator("op_Addition", taklaZaman, Time.deltaTime);
         }

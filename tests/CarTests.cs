@@ -73,12 +73,14 @@ public class CarTests : IDisposable
     }
 
     [Fact]
-    public void ArabaHizF1_turns_half_about_x_after_three_seconds_pitched()
+    public void ArabaHizF1_rights_the_car_after_three_seconds_overturned_but_not_pitched()
     {
         Scene.MainCamera();
-        var s = Car<ArabaHizF1>(new Vector3(10, 0, 0), new Vector3(30, 0, 0));
+        var s = Car<ArabaHizF1>(new Vector3(10, 0, 0), new Vector3(0, 0, 180));
+        var pitched = Car<ArabaHizF1>(new Vector3(10, 0, 0), new Vector3(30, 0, 0));
         Engine.Run(180);
-        Assert.Equal(330f, s.transform.eulerAngles.x, 1);
+        Assert.True(s.transform.up.y > 0.99f);
+        Assert.Equal(30f, pitched.transform.eulerAngles.x, 1);
     }
 
     [Fact]
@@ -92,12 +94,14 @@ public class CarTests : IDisposable
     }
 
     [Fact]
-    public void ArabaHizrakip_keeps_the_squared_speed_and_turns_half_about_x()
+    public void ArabaHizrakip_keeps_the_squared_speed_and_rights_the_car_overturned_but_not_pitched()
     {
-        var s = Car<ArabaHizrakip>(new Vector3(3, 4, 0), new Vector3(30, 0, 0));
+        var s = Car<ArabaHizrakip>(new Vector3(3, 4, 0), new Vector3(0, 0, 180));
+        var pitched = Car<ArabaHizrakip>(Vector3.zero, new Vector3(30, 0, 0));
         Engine.Run(180);
         Assert.Equal(25f, (float)s.hiz2, 3);
-        Assert.Equal(330f, s.transform.eulerAngles.x, 1);
+        Assert.True(s.transform.up.y > 0.99f);
+        Assert.Equal(30f, pitched.transform.eulerAngles.x, 1);
     }
 
     [Fact]
