@@ -327,27 +327,27 @@ public class sinir : UnityEngine.MonoBehaviour
 		{
 			for (int a = 0; a < ((6 + 1 < 0) ? 1 : (6 + 1)); a++)
 			{
-				x1[a] = girdix[a];
-				x2[a] = x1[a];
-				x3[a] = x2[a];
-				x4[a] = x3[a];
 				x5[a] = x4[a];
-				z1[a] = girdiz[a];
-				z2[a] = z1[a];
-				z3[a] = z2[a];
-				z4[a] = z3[a];
+				x4[a] = x3[a];
+				x3[a] = x2[a];
+				x2[a] = x1[a];
+				x1[a] = girdix[a];
 				z5[a] = z4[a];
-				h1[a] = girdiHiz[a];
-				h2[a] = h1[a];
-				h3[a] = h2[a];
-				h4[a] = h3[a];
+				z4[a] = z3[a];
+				z3[a] = z2[a];
+				z2[a] = z1[a];
+				z1[a] = girdiz[a];
 				h5[a] = h4[a];
-				g1 = Hedef;
-				g2 = g1;
-				g3 = g2;
-				g4 = g3;
-				g5 = g4;
+				h4[a] = h3[a];
+				h3[a] = h2[a];
+				h2[a] = h1[a];
+				h1[a] = girdiHiz[a];
 			}
+			g5 = g4;
+			g4 = g3;
+			g3 = g2;
+			g2 = g1;
+			g1 = Hedef;
 		}
 		Topla();
 		Netice = HedefKayit;
@@ -506,7 +506,7 @@ public class sinir : UnityEngine.MonoBehaviour
 				{
 					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h5[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
 				}
-				else
+				else if (j == 1)
 				{
 					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj2)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
 					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj2)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
@@ -522,7 +522,7 @@ public class sinir : UnityEngine.MonoBehaviour
 		while (num2 < say)
 		{
 			object obj = kime[num2];
-			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tanhMiLineermi, 1))
+			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tanhMiLineermi[num2], true))
 			{
 				toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = sinir.Tanh(toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)]);
 				toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = sinir.Tanh(toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)]);

@@ -208,12 +208,17 @@ public class CarTests : IDisposable
     }
 
     [Fact]
-    public void sinir_learns_from_the_samples_and_writes_its_weights_on_escape()
+    public void sinir_learns_from_the_samples_keeps_the_earlier_inputs_and_writes_its_weights_on_escape()
     {
         InCopy("ner.txt", "weit.txt");
         var s = Scene.Play<sinir>();
-        Engine.Run(20);
+        Engine.Run(100);
         float first = float.Parse(Engine.Log.First(l => l.Contains(" neu ")).Split(' ')[0]);
+        // All 100 samples are read: a new input reaches x1 at the next shift, and x2 keeps the one before.
+        s.girdix[1] = 5f;
+        for (int f = 0; f < 200 && !Equals(s.x1[1], 5f); f++) Engine.Step();
+        Assert.Equal(-10f, s.x2[1]);
+        Assert.InRange((float)s.toplam0[19], -1f, 1f);
         Input.Hold("escape", true);
         Engine.Run(1);
         string[] lines = File.ReadAllLines("weit.txt");
