@@ -213,25 +213,25 @@ public class neuArabayaKoncak : MonoBehaviour {
 			object hedefkaynagi = kimden[j];
 			for(int i2 = 1; i2 < 7; i2++)
 			{
-			if (verimi != null && j % 3 == 0)
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool( verimi[j] ) && j % 3 == 0)
 				toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )] =
 					Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Addition",
 						toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )],
 						Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Multiply", girdix[i2],
 							weit[j] ) );
-			if (verimi != null && j % 3 == 1)
+			else if (Boo.Lang.Runtime.RuntimeServices.ToBool( verimi[j] ) && j % 3 == 1)
 				toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )] =
 					Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Addition",
 						toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )],
 						Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Multiply", girdiz[i2],
 							weit[j] ) );
-			if (verimi != null && j % 3 == 2)
+			else if (Boo.Lang.Runtime.RuntimeServices.ToBool( verimi[j] ) && j % 3 == 2)
 				toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )] =
 					Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Addition",
 						toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )],
 						Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Multiply", girdiHiz[i2],
 							weit[j] ) );
-			else
+			else if (i2 == 1)
 				toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )] =
 					Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Addition",
 						toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )],
@@ -246,7 +246,7 @@ public class neuArabayaKoncak : MonoBehaviour {
 			j++ )
 		{
 			object hedef = kime[j];
-			if ( Boo.Lang.Runtime.RuntimeServices.EqualityOperator( tanhMiLineermi, 1 ) ) {
+			if ( Boo.Lang.Runtime.RuntimeServices.EqualityOperator( tanhMiLineermi[j], true ) ) {
 				toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )] =
 					Tanh( toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( hedef )] );
 			}

@@ -238,8 +238,10 @@ public class CarTests : IDisposable
             s.wheelcik = Wheel("wheelcik", Vector3.zero);
         });
         Engine.Run(5);
-        Assert.InRange(s.wheelcik.motorTorque, 1f, 2999f);
+        // Weights 0.2: the three x links give neuron 18 36, its link to itself 43.2; each later link passes on a fifth, 2 * 43.2 / 125.
+        Assert.Equal(0.6912f, s.wheelcik.motorTorque, 4);
         Assert.Equal((float)s.Netice, s.wheelcik.motorTorque);
+        Assert.InRange((float)s.toplam[19], -1f, 1f);
     }
 
     [Fact]
