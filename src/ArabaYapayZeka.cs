@@ -166,7 +166,7 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         ZamanaBak();
         if ((ikayit != i) || (jkayit != j)) {
             KarodanKaroyaZaman = UnityEngine.Time.timeSinceLevelLoad;
-            say = ((System.Int32)(sayac[i, j].x));
+            if (sayac != null) say = ((System.Int32)(sayac[i, j].x));
             if (say != 0) {
                 yononceki[4] = yononceki[3];
                 yononceki[3] = yononceki[2];
@@ -186,17 +186,19 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
             if (say == 0) {
                 say = 1;
             }
+            if (sayac != null) {
             gazKayit = og[i, j].x / say;
             donKayit = od[i, j].x / say;
             frenKayit = of[i, j].x / say;
             yonKayit = oy[i, j].x;
             hizKayit = oh[i, j].x / say;
+            }
         }
         yonFark = yonKayit - AsFloat(yon);
         EnCokDon = 50 - AsFloat(donusHiz) / 11.11F;
         EnCokGaz = hiz * 25 * AsFloat(rgaz) + 1050 - UnityEngine.Mathf.Abs(AsFloat(yonFark)) * 3;
         if ((AsFloat(yon) - AsFloat(ivmeYon)) > 180) EnCokivme = 0.3F - donKayit / 1000 - UnityEngine.Mathf.Abs((AsFloat(yon) - AsFloat(ivmeYon)) - 360) / 1000;
-        if (((AsFloat(yon) - AsFloat(ivmeYon)) <= 180) && (AsFloat(yonFark) > -180)) EnCokivme = 0.3F - donKayit / 1000 - UnityEngine.Mathf.Abs((AsFloat(yon) - AsFloat(ivmeYon))) / 1000;
+        if (((AsFloat(yon) - AsFloat(ivmeYon)) <= 180) && ((AsFloat(yon) - AsFloat(ivmeYon)) > -180)) EnCokivme = 0.3F - donKayit / 1000 - UnityEngine.Mathf.Abs((AsFloat(yon) - AsFloat(ivmeYon))) / 1000;
         if ((AsFloat(yon) - AsFloat(ivmeYon)) <= -180) EnCokivme = 0.3F - donKayit / 1000 - UnityEngine.Mathf.Abs((AsFloat(yon) - AsFloat(ivmeYon)) + 360) / 1000;
         gaz = 1 * gazKayit * AsFloat(rgaz) - ((hiz - hizKayit * AsFloat(rgaz)) * 1);
         if (fren == null || AsFloat(fren) != 0) {
@@ -204,7 +206,7 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
                 if ((AsFloat(ivme) > AsFloat(EnCokivme)) || (donKayit > AsFloat(EnCokDon) / 3)) gaz = EnCokGaz;
             }
         }
-        if ((transform.localEulerAngles.z < -2) || (transform.localEulerAngles.z > 2) || hiz < 2 || (AsFloat(gaz) < 0)) {
+        if (((transform.localEulerAngles.z > 2) && (transform.localEulerAngles.z < 358)) || hiz < 2 || (AsFloat(gaz) < 0)) {
             gaz = 400;
         }
         if (UnityEngine.Time.timeSinceLevelLoad < 2) {

@@ -74,7 +74,7 @@ public class ArabaYapayZekaYedek : MonoBehaviour {
 		for(int counter=0;counter < 50000; counter ++) {
 		temp =theReader.ReadLine();
 		
-		if(temp== null) return;
+		if(temp== null) break;
 		i=Convert.ToInt32(UnityBuiltins.parseFloat((string)temp));
 		temp =theReader.ReadLine();
 		j=Convert.ToInt32(UnityBuiltins.parseFloat((string)temp));
@@ -103,7 +103,7 @@ public class ArabaYapayZekaYedek : MonoBehaviour {
 		
 		
 		}
-	
+		theReader.Close();
 
 
 	}
@@ -157,6 +157,7 @@ public class ArabaYapayZekaYedek : MonoBehaviour {
 			jonceki[1]=jkayit;
 			ikayit = i;
 			jkayit = j;
+			if (sayac != null) {
 			say = (int)sayac[i,j].x;
 			if(say ==0) say =1;
 			if(say!=1)say =say -1;
@@ -165,6 +166,7 @@ public class ArabaYapayZekaYedek : MonoBehaviour {
 			frenKayit = of[i,j].x/say;
 			yonKayit = oy[i,j].x/say;
 			hizKayit = oh[i,j].x/say;
+			}
 			Debug.Log("don " + donKayit + "yon " + yonKayit + "say " + say);
 			
 		}

@@ -105,27 +105,34 @@ public class CarTests : IDisposable
     }
 
     [Fact]
-    public void ArabaYapayZeka_drives_the_wheels_from_the_recorded_cell()
+    public void ArabaYapayZeka_drives_the_wheels_from_the_recorded_cell_even_after_escape()
     {
-        // Random.seed 1 (Engine.Reset) draws rgaz 1.045, so gas is 900 * rgaz - (20 - 16 * rgaz).
+        // Random.seed 1 (Engine.Reset) draws rgaz 1.045, so gas is 900 * rgaz - (20 - 16 * rgaz); a roll of 1 degree keeps it.
         InCopy("yol2.txt");
-        var s = Scene.Play<ArabaYapayZeka>(s => { Wheels(s); s.Karo = Engine.Asset("Karo"); s.karolar = true; s.rigidbody.velocity = new Vector3(20, 0, 0); }, new Vector3(5, 0, 5));
+        var s = Scene.Play<ArabaYapayZeka>(s => { Wheels(s); s.Karo = Engine.Asset("Karo"); s.karolar = true; s.rigidbody.velocity = new Vector3(20, 0, 0); s.transform.eulerAngles = new Vector3(0, 0, -1); }, new Vector3(5, 0, 5));
         Engine.Run(150);
         Assert.Equal(6, s.i);
         Assert.Equal(937.3f, s.wheelArka4.motorTorque, 1);
         Assert.Equal(4f, s.wheelOn1.brakeTorque, 3);
         Assert.Equal(-1.011f, s.wheelOn1.steerAngle, 3);
         Assert.Equal(7, Engine.Scene.Count(g => g.name == "Karo(Clone)"));
+        Input.Hold("escape", true);
+        Engine.Run(30);
+        Assert.Equal(7, s.i);
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Error"));
     }
 
     [Fact]
-    public void ArabaYapayZekaYedek_lays_a_tile_per_recorded_cell_and_logs_each_cell_it_enters()
+    public void ArabaYapayZekaYedek_lays_a_tile_per_recorded_cell_and_logs_each_cell_it_enters_even_after_escape()
     {
         InCopy("yol2.txt");
         Scene.Play<ArabaYapayZekaYedek>(s => { Wheels(s); s.Karo = Engine.Asset("Karo"); s.rigidbody.velocity = new Vector3(20, 0, 0); }, new Vector3(5, 0, 5));
         Engine.Run(150);
         Assert.Equal(7, Engine.Scene.Count(g => g.name == "Karo(Clone)"));
         Assert.Equal(Enumerable.Repeat("don 0yon 359say 1", 6), Engine.Log);
+        Input.Hold("escape", true);
+        Engine.Run(30);
+        Assert.Equal(Enumerable.Repeat("don 0yon 359say 1", 7), Engine.Log);
     }
 
     [Fact]
