@@ -67,7 +67,7 @@ public Vector3 YeniCenterVektor;
 	{
 		if(Mathf.Abs(N.x) >= Mathf.Abs(N.y))
 		{
-			float a = 1/ Mathf.Sqrt(N.x*N.x+N.y*N.y);
+			float a = 1/ Mathf.Sqrt(N.x*N.x+N.z*N.z);
 			U.x= -1*N.z*a;
 			U.y= 0;
 			U.z= N.x*a;

@@ -60,7 +60,7 @@ public class BorudaKurelerYedek : MonoBehaviour
 	
 		if (!(Mathf.Abs(N.x) < Mathf.Abs(N.y)) )
 		{
-			a= 1 / Mathf.Sqrt(N.x * N.x +  N.y * N.y );
+			a= 1 / Mathf.Sqrt(N.x * N.x +  N.z * N.z );
 			U.x = -1 * N.z * a;
 			U.y = 0;
 			U.z = N.x * a;

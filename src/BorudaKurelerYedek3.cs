@@ -114,7 +114,7 @@ public class BorudaKurelerYedek3 : MonoBehaviour
 		
 		if(!(Mathf.Abs(N.x)<Mathf.Abs(N.y)))
 		{
-			gecici=1/Mathf.Sqrt((N.x)*(N.x)+(N.y)*(N.y));
+			gecici=1/Mathf.Sqrt((N.x)*(N.x)+(N.z)*(N.z));
 			
 			U.x = (-(N.z))*(gecici);
 			U.y = 0;

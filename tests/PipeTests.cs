@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -21,15 +22,17 @@ public class PipeTests
     private static Transform Asset(string name) { return Scene.Body(name).transform; }
 
     /// <summary>The first part's circle: radius 20 round (100,100,100).</summary>
-    private static void OnFirstRing(string name)
+    private static void OnFirstRing(string name) { OnRing(Scene.All(name), C, 20); }
+
+    private static void OnRing(IEnumerable<GameObject> ring, Vector3 c, int r)
     {
-        Assert.All(Scene.All(name), g => Assert.Equal(20, Vector3.Distance(g.transform.position, C), 3));
+        Assert.All(ring, g => Assert.Equal(r, Vector3.Distance(g.transform.position, c), 3));
     }
 
     [Fact]
     public void BorudaKureler_lays_a_ring_and_an_arc_then_turns_the_next_ring()
     {
-        var s = Scene.Play<BorudaKureler>(s => { s.ParcaSayisi = 2; s.prefab = Asset("prefab"); s.prefab2 = Asset("prefab2"); });
+        var s = Scene.Play<BorudaKureler>(s => { s.ParcaSayisi = 3; s.prefab = Asset("prefab"); s.prefab2 = Asset("prefab2"); });
         Engine.Run(1);
         Assert.Equal(64, Scene.All("prefab2(Clone)").Length);
         Assert.NotEmpty(Scene.All("prefab(Clone)"));
@@ -38,6 +41,8 @@ public class PipeTests
         Engine.Run(5);
         Assert.Equal(128, Scene.All("prefab2(Clone)").Length);
         Assert.True(Vector3.Angle(s.NormalOfplane, Vector3.one) > 1);
+        Engine.Run(5);
+        OnRing(Scene.All("prefab2(Clone)").Skip(128), s.Center, s.radi);
     }
 
     [Fact]
@@ -77,6 +82,7 @@ public class PipeTests
         Engine.Run(5);
         Assert.Equal(128, Scene.All("prefab2(Clone)").Length);
         Assert.Equal(7.8f, Vector3.Angle(s.NormalOfplane, Vector3.one), 1);
+        OnRing(Scene.All("prefab2(Clone)").Skip(64), s.Center, s.radi);
     }
 
     [Fact]
