@@ -109,7 +109,7 @@ public Vector3 YeniCenterVektor;
 			else ilkAngle=Vector3.Angle(YeniCenterVektor,U);
 		if (i%2==0)
 		{
-			alfa=(1-ilkAngle)/360;
+			alfa=(360-ilkAngle)/360;
 			ilkKure = Center + radi*(Mathf.Cos(3.1415925f*2*alfa)*U+Mathf.Sin(3.1415925f*2*alfa)*V);
 			if (!VectorEsitmi(ilkKure,OncekiSonKure) && i!=0)
 			{
@@ -144,7 +144,7 @@ public Vector3 YeniCenterVektor;
 		}
 		if(i%2==1)
 		{
-			alfa=(1-ilkAngle)/360;
+			alfa=(360-ilkAngle)/360;
 			ilkKure = Center + radi*(Mathf.Cos(3.1415925f*2*alfa)*U+Mathf.Sin(3.1415925f*2*alfa)*V);
 			if (!VectorEsitmi(ilkKure,OncekiSonKure) && i!=0)
 			{
