@@ -14,7 +14,7 @@ using UnityEngine;
     public virtual void OnTriggerEnter(Collider other)
     {
         // For example, para 15 and fiyat 20 gives -5, so the zone is removed.
-        if (((GenelGravity.para - fiyat)) < 0)
+        if (((GenelGravity.para - fiyat)) < 0 && girdimmi == 0)
         {
             UnityEngine.Object.Destroy(gameObject);
             Time.timeScale = 1f;

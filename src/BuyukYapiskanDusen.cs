@@ -27,6 +27,7 @@ public class BuyukYapiskanDusen : MonoBehaviour
 				GenelGravity.YolcuSayac--;
 			
 				Instantiate(Engel, transform.position, transform.rotation);
+				Destroy(gameObject);
 			}
 
 		Carpma+= 1;

@@ -83,42 +83,42 @@ public class yolcuUretmeGravity : MonoBehaviour {
 					Instantiate(resim2);
 					for(i = 0; i < 5+(.3f*j) ; povor=new Vector3(.05f-(Random.value/10),aralik1*mesafeyiKis,0) , ++i, eskiYer += povor, bombaYok=true,Instantiate( yolcu1 , eskiYer ,transform.rotation ));
 				}
-				if((float)hangiYolcu >= ihtimal1 && (float)hangiYolcu < ihtimal2)
+				else if((float)hangiYolcu >= ihtimal1 && (float)hangiYolcu < ihtimal2)
 				{
 					
 					Instantiate(resim3);
 					for(i = 0; i < 40+(5*j) ; povor=new Vector3(.05f-(Random.value/10),aralik2*mesafeyiKis,0) , ++i, eskiYer += povor, bombaYok=false, Instantiate( yolcu2 , eskiYer ,transform.rotation ));
 				}
 				
-				if((float)hangiYolcu >= ihtimal2 && (float)hangiYolcu < ihtimal3)
+				else if((float)hangiYolcu >= ihtimal2 && (float)hangiYolcu < ihtimal3)
 				{
 					
 					Instantiate(resim4);
 					for(i = 0; i < 15+(2*j) ; povor=new Vector3(.05f-(Random.value/10),aralik3*mesafeyiKis,0) , ++i, eskiYer += povor, bombaYok=false, Instantiate( yolcu3 , eskiYer ,transform.rotation ));
 				}
 				
-				if((float)hangiYolcu >= ihtimal3 && (float)hangiYolcu < ihtimal4)
+				else if((float)hangiYolcu >= ihtimal3 && (float)hangiYolcu < ihtimal4)
 				{
 					
 					Instantiate(resim5);
 					for(i = 0; i < 40+(5*j) ; povor=new Vector3(.05f-(Random.value/10),aralik4*mesafeyiKis,0) , ++i, eskiYer += povor, bombaYok=false, Instantiate( yolcu4 , eskiYer ,transform.rotation ));
 				}
 				
-				if((float)hangiYolcu >= ihtimal4 && (float)hangiYolcu < ihtimal5)
+				else if((float)hangiYolcu >= ihtimal4 && (float)hangiYolcu < ihtimal5)
 				{
 					
 					Instantiate(resim6);
 					for(i = 0; i < 40+(5*j) ; povor=new Vector3(.05f-(Random.value/10),aralik5*mesafeyiKis,0) , ++i, eskiYer += povor, bombaYok=true, Instantiate( yolcu5 , eskiYer ,transform.rotation ));
 				}
 				
-				if((float)hangiYolcu >= ihtimal5 && (float)hangiYolcu < ihtimal6)
+				else if((float)hangiYolcu >= ihtimal5 && (float)hangiYolcu < ihtimal6)
 				{
 					
 					Instantiate(resim7);
 					for(i = 0; i < 40+(5*j) ; povor=new Vector3(.05f-(Random.value/10),aralik6*mesafeyiKis,0) , ++i, eskiYer += povor, bombaYok=false, Instantiate( yolcu6 , eskiYer ,transform.rotation ));
 				}
 				
-				if((float)hangiYolcu >= ihtimal6)
+				else if((float)hangiYolcu >= ihtimal6)
 				{
 					Instantiate(resim8);
 					for(i = 0; i < 40+(5*j) ; povor=new Vector3(.05f-(Random.value/10),aralik7*mesafeyiKis,0) , ++i, eskiYer += povor, bombaYok=false, Instantiate( yolcu7 , eskiYer ,transform.rotation ));

@@ -9,7 +9,7 @@ public class yolcuUretmeGravity2 : MonoBehaviour {
 	public Transform yolcu2;
 	public Transform yolcu3;
 	public Transform yolcu4;
-	public float ihtimal1 = .85f;
+	public float ihtimal1 = .05f;
 	public float ihtimal2 = .15f;
 	public float ihtimal3 = .25f;
 	public object hangiYolcu;
@@ -69,8 +69,8 @@ public class yolcuUretmeGravity2 : MonoBehaviour {
 					eskiYer += povor;
 					yapiskanmi=false;;
 					GenelGravity.YolcuSayac += 4;
-					Instantiate(yolcu3,eskiYer,transform.rotation);
-					foreach(Transform child in yolcu3){
+					Transform yeni = (Transform)Instantiate(yolcu3,eskiYer,transform.rotation);
+					foreach(Transform child in yeni){
 						Vector3 taban = new Vector3(0,-200,0);
 						child.rigidbody.velocity = taban;
 					}

@@ -91,6 +91,12 @@ public partial class GravityTests
         Engine.Run(2);
         Assert.Equal(90, GenelGravity.para);
         Assert.Equal(1, zone.girdimmi);
+        GenelGravity.para = 5; // a paid zone stays when the piece comes back with money short
+        zone.transform.position = new Vector3(10, 0, 0);
+        Engine.Run(1);
+        zone.transform.position = Vector3.zero;
+        Engine.Run(1);
+        Assert.True(zone.gameObject);
 
         Engine.Reset();
         GenelGravity.para = 15;
@@ -132,15 +138,28 @@ public partial class GravityTests
     }
 
     [Fact]
+    public void yolcuUretmeGravity_sends_one_kind_a_round_from_round_8()
+    {
+        GenelGravity.Tur = 8; // seed 1: the first draw (0.249) is under ihtimal1 and in [ihtimal2, ihtimal3)
+        Scene.Play<yolcuUretmeGravity>(s => { s.resim2 = Engine.Asset("resim2"); s.resim4 = Engine.Asset("resim4"); s.yolcu1 = Engine.Asset("yolcu1").transform; s.yolcu3 = Engine.Asset("yolcu3").transform; });
+        Engine.Run(510);
+        Assert.Equal(5, Scene.All("yolcu1(Clone)").Length);
+        Assert.Equal(0, Scene.All("yolcu3(Clone)").Length);
+    }
+
+    [Fact]
     public void yolcuUretmeGravity2_counts_the_marbles_it_makes_four_per_yolcu3()
     {
-        // Seed 1: the first draw (0.249) falls both under ihtimal1 and in [ihtimal2, ihtimal3): yolcu1 and yolcu3.
-        Scene.Play<yolcuUretmeGravity2>(s => { s.yolcu1 = Engine.Asset("yolcu1").transform; s.yolcu3 = Engine.Asset("yolcu3").transform; });
+        // Seed 1: the first draw (0.249) falls in [ihtimal2, ihtimal3): yolcu3 only, its marbles sent down at 200.
+        GameObject three = Engine.Asset("yolcu3");
+        Scene.Body("marble").transform.parent = three.transform;
+        Scene.Play<yolcuUretmeGravity2>(s => { s.yolcu1 = Engine.Asset("yolcu1").transform; s.yolcu3 = three.transform; });
         Engine.Run(150);
-        int threes = Scene.All("yolcu3(Clone)").Length;
-        Assert.Equal(40, Scene.All("yolcu1(Clone)").Length);
-        Assert.True(threes > 0);
-        Assert.Equal(40 + 4 * threes, GenelGravity.YolcuSayac);
+        GameObject[] threes = Scene.All("yolcu3(Clone)");
+        Assert.Equal(0, Scene.All("yolcu1(Clone)").Length);
+        Assert.True(threes.Length > 0);
+        Assert.Equal(4 * threes.Length, GenelGravity.YolcuSayac);
+        Assert.All(threes, g => Assert.Equal(-200f, ((Rigidbody)g.GetComponentInChildren(typeof(Rigidbody))).velocity.y));
     }
 
     [Fact]
@@ -201,11 +220,12 @@ public partial class GravityTests
     [Fact]
     public void BuyukYapiskanDusen_leaves_an_obstacle_where_it_sticks()
     {
-        var s = Scene.Play<BuyukYapiskanDusen>(s => { s.Yapismaihtimali = 1; s.Engel = Engine.Asset("Engel"); s.rigidbody.velocity = new Vector3(0, -5, 0); });
+        var s = Scene.Play<BuyukYapiskanDusen>(s => { s.Yapismaihtimali = 1; s.Engel = Scene.Body("Engel"); s.rigidbody.velocity = new Vector3(0, -5, 0); });
         Scene.Add("floor", new Vector3(0, -0.6f, 0));
         Engine.Run(3);
         Assert.Equal(1, Scene.All("Engel(Clone)").Length);
         Assert.Equal(-1, GenelGravity.YolcuSayac);
+        Assert.False(s.gameObject);
     }
 
     [Fact]
