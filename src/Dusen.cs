@@ -169,6 +169,7 @@ public void Main() {
  // destroy scrap
  Destroy(gameObject);
 GenelGravity.YolcuSayac -=1;
+if (this.GetComponent<Rigidbody>().isKinematic==true) GenelGravity.yapisik -=1;
 if (this.uyuyorum==true) GenelGravity.UyuyanYolcu -= 1;
 	GenelGravity.SonYolcuMefta = (int)Time.timeSinceLevelLoad;
 

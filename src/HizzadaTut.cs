@@ -29,7 +29,7 @@ public class HizzadaTut : MonoBehaviour
                     RuntimeServices.InvokeBinaryOperator("op_Subtraction", 
                     ((Component)this).transform.position.z, 
                     konum), 
-                    (object)1)))
+                    (object)(-1))))
                         return;
         object o = konum;
         Vector3 v = ((Component)this).transform.position;

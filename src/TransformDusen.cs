@@ -10,7 +10,7 @@ using System;
 public class TransformDusen : UnityEngine.MonoBehaviour
 {
     private float Yapismaihtimali;
-    private int Carpma;
+    private float Carpma;
     public UnityEngine.GameObject Engel;
     public dynamic item;
     public UnityEngine.Vector3 pos;
@@ -41,7 +41,7 @@ public class TransformDusen : UnityEngine.MonoBehaviour
             }
 
         }
-        Carpma=checked((int)(((float)this.Carpma) + 0.03f));
+        Carpma=this.Carpma + 0.03f;
     }
     
     public virtual void Main()

@@ -47,7 +47,7 @@ public class UstuneGelinceAciklamaGoster : MonoBehaviour {
 		((TextMesh)call1).text = Aciklama;
 		yield return new WaitForSeconds (2);
 		yazili = false;
-		DestroyObject ((Object)call1);
+		DestroyObject (((TextMesh)call1).gameObject);
 	}
 	
 }

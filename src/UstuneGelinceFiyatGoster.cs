@@ -62,6 +62,6 @@ public class UstuneGelinceFiyatGoster : MonoBehaviour {
 		((TextMesh)call1).text = fiyat.ToString();
 		yield return new WaitForSeconds (2);
 		yazili = false;
-		DestroyObject ((Object)call1);
+		DestroyObject (((TextMesh)call1).gameObject);
 	}
 }

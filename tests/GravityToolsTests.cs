@@ -162,7 +162,7 @@ public partial class GravityTests
         Assert.Equal("Obsatacle", text.GetComponent<TextMesh>().text);
         Near(new Vector3(-15, 10, 0), text.transform.position);
         Engine.Run(100);
-        Assert.Null(text.GetComponent<TextMesh>());
+        Assert.False(text);
     }
 
     [Fact]
@@ -178,7 +178,7 @@ public partial class GravityTests
         Near(new Vector3(0, 0, -8), GameObject.Find("KirmiziCarpi(Clone)").transform.position);
         Engine.Run(100);
         Assert.Equal(0, Scene.All("KirmiziCarpi(Clone)").Length);
-        Assert.Null(text.GetComponent<TextMesh>());
+        Assert.False(text);
     }
 
     [Fact]
