@@ -35,6 +35,7 @@ public class DusmanHareket : MonoBehaviour
 		{
 			aramazamani = Time.time;
 			GtoT = FindClosestEnemy();
+			if (GtoT == null) return;
 			target = GtoT.transform;
 		}
 		

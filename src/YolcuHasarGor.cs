@@ -10,12 +10,12 @@ public class YolcuHasarGor : MonoBehaviour {
 	 
 	public void Update ()
 	{
-		hitPoints = Genel.YolcuCan;
+		if (hitPoints == null) hitPoints = Genel.YolcuCan;
 		
 		KacPara = (int)(KacPara + Time.time / 10000);
 		
 		
-		if(System.Convert.ToSingle(hitPoints) < System.Convert.ToSingle(hitPoints) + Time.deltaTime *2)
+		if(System.Convert.ToSingle(hitPoints) < Genel.YolcuCan)
 		{
 			hitPoints = System.Convert.ToSingle(hitPoints) + Time.deltaTime *2;
 		}
@@ -30,7 +30,11 @@ public class YolcuHasarGor : MonoBehaviour {
 		{
 			ParticleEmitter emitter;
 			emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
-			if(emitter) emitter.emit = true;
+			if(emitter)
+			{
+				emitter.emit = true;
+				emitter.transform.parent = null;
+			}
 			
 			
 			

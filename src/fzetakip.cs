@@ -19,7 +19,7 @@ public class fzetakip : MonoBehaviour
 		
 		if(donence == 1 ) 
 		{
-		 if(Time.time%1 < 0.01f)
+		 if((Time.time + Time.deltaTime / 2) % 1 < Time.deltaTime)
 			{
 				yon = yon * -1;
 			}

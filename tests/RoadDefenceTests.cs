@@ -100,6 +100,19 @@ public class RoadDefenceTests
     }
 
     [Fact]
+    public void YolcuHasarGor_hits_add_up_and_heal_2_a_second()
+    {
+        var s = Scene.Play<YolcuHasarGor>();
+        Engine.Run(1);
+        s.gameObject.SendMessage("ApplyDamage", 30f);
+        Engine.Run(25);
+        Assert.Equal(21f, Convert.ToSingle(s.hitPoints), 2);
+        s.gameObject.SendMessage("ApplyDamage", 30f);
+        Engine.Run(1);
+        Assert.False(s.gameObject);
+    }
+
+    [Fact]
     public void MouseDeneme_click_at_seviye_2_pays_60_and_stacks_targets_2_apart()
     {
         var s = Clicked<MouseDeneme>(s => { s.seviye = 2; s.target1 = T(1); s.target2 = T(2); s.target3 = T(3); s.target4 = T(4); s.target5 = T(5); });
@@ -150,6 +163,15 @@ public class RoadDefenceTests
     }
 
     [Fact]
+    public void DusmanHareket_waits_quietly_with_no_passenger()
+    {
+        Scene.Play<DusmanHareket>(s => s.fze = Engine.Asset("fze"));
+        Engine.Run(5);
+        Assert.Empty(Engine.Log);
+        Assert.Empty(Scene.All("fze(Clone)"));
+    }
+
+    [Fact]
     public void DusmanFuzeAt_fires_in_bursts_and_notes_an_attack()
     {
         // Random.seed 1 (Engine.Reset): rast 0.746, a burst each 2.746 s.
@@ -169,6 +191,16 @@ public class RoadDefenceTests
         var s = Scene.Play<fzetakip>(s => s.target = Scene.Body("target", new Vector3(0, 0, 100)).transform);
         Engine.Run(50);
         Assert.Equal(60f, s.transform.position.z, 2);
+    }
+
+    [Fact]
+    public void fzetakip_donence_turns_back_each_second_at_0_018_s_frames()
+    {
+        Time.timeScale = 0.9f; // frames of 0.018 s: none lands in the hundredth after 2 s
+        var s = Scene.Play<fzetakip>(s => { s.donence = 1; s.target = Scene.Body("target", new Vector3(0, 0, 100)).transform; });
+        Engine.Run(120);
+        Assert.Equal(1, s.yon);
+        Assert.Equal(10.8f, s.transform.position.z, 2);
     }
 
     [Fact]
