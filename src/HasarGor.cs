@@ -21,7 +21,10 @@ public class HasarGor : MonoBehaviour
         {
             ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
             if (particleEmitter)
+            {
                 particleEmitter.emit = true;
+                particleEmitter.transform.parent = null;
+            }
             UnityEngine.Object.Destroy(((Component)this).gameObject);
         }
     }

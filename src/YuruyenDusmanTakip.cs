@@ -18,13 +18,14 @@ public class YuruyenDusmanTakip : MonoBehaviour
 	public void Update ()
 	{
 		
+		if (!GameObject.FindWithTag("yolcu")) return;
 		target = GameObject.FindWithTag("yolcu").transform;
 		transform.LookAt(target);
 		xt = transform.position.x;
 		
 		if(donence == 1)
 		{
-			if(Time.time%1 < 0.01f)
+			if((Time.time + Time.deltaTime / 2) % 1 < Time.deltaTime)
 			{
 				yon = yon * -1;
 			}

@@ -20,7 +20,7 @@ public class roket : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		m++;
+		m += 50 * Time.deltaTime;
 		zubizaretta = (int)m;
 		float num = Time.deltaTime * ( speed + zubizaretta );
 		transform.Translate( (float)0, (float)0, num );

@@ -50,7 +50,7 @@ public class yolcuYolundaGerek : MonoBehaviour {
 			transform.LookAt(target8);
 		}
 		xt = transform.position.x;
-		if(donence == 1 && Time.time % 1 < 0.01F)
+		if(donence == 1 && (Time.time + Time.deltaTime / 2) % 1 < Time.deltaTime)
 				yon *= -1;
 		float sinus = Mathf.Sin(Time.time);
 		float yurume = Time.deltaTime * sinus * Time.time / 100;
