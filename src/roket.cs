@@ -20,7 +20,7 @@ public class roket : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		m += 50 * Time.deltaTime;
+		m++;
 		zubizaretta = (int)m;
 		float num = Time.deltaTime * ( speed + zubizaretta );
 		transform.Translate( (float)0, (float)0, num );
