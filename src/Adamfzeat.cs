@@ -11,15 +11,13 @@ using UnityEngine;
     public Vector3 eskiYer;
     public Vector3 polor;
     public int doldurmaSuresi = 1;
-    public int zaman1 = 0;
+    public float zaman1 = 0;
 
     public virtual void Update()
     {
         if ((Input.GetButton("Fire1") && ((Time.time - zaman1) > doldurmaSuresi)))
         {
-            // Time is truncated here: firing at 3.7 s stores 3, so the next shot is allowed once
-            // time passes 4 s.
-            zaman1 = ((int) Time.time);
+            zaman1 = Time.time;
             polor = transform.TransformPoint(new Vector3(2, 1, 5));
             GameObject go1 = (GameObject) UnityEngine.Object.Instantiate(fze, polor, transform.rotation);
         }

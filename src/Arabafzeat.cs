@@ -9,13 +9,13 @@ public class Arabafzeat : MonoBehaviour {
 	public Vector3 polor;
 	
 	public int doldurmaSuresi = 1;
-	public int zaman1 = 0;
+	public float zaman1 = 0;
 	
 	public void Update (){
 		
 		if (Input.GetButton("Fire1") &&  Time.time - zaman1 > doldurmaSuresi) {
 			
-			zaman1 = (int) (Time.time);					
+			zaman1 = Time.time;					
 			polor = transform.TransformPoint (new Vector3(0,0,2));
 			var gravity = Instantiate (fze, polor, transform.rotation);
 		}

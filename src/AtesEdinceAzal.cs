@@ -21,8 +21,8 @@ public class AtesEdinceAzal : MonoBehaviour {
 	public int doldurmaSuresi = 1;
 	public int doldurmaSuresiDuvar = 5;
 	
-	public int zaman1 = 0;
-	public int zaman2 = 0;
+	public float zaman1 = 0;
+	public float zaman2 = 0;
 	
 	public  System.Object si0;
 	public  System.Object si1;
@@ -33,14 +33,14 @@ public class AtesEdinceAzal : MonoBehaviour {
 	public  void  Update (){
 		if (Input.GetButton("Fire2") &&  Time.time - zaman2 > doldurmaSuresiDuvar) {
 			polor = transform.TransformPoint (new Vector3(0,7,-10));
-			zaman2 = (int) (Time.time);					
+			zaman2 = Time.time;					
 			var dss3 = Instantiate (duvar, polor, transform.rotation);
 		}
 
 		
 		if (Input.GetButton("Fire1") &&  Time.time - zaman1 > doldurmaSuresi) {
 			
-			zaman1 = (int) (Time.time);					
+			zaman1 = Time.time;					
 			silahsesi += 1;			
 			polor = transform.TransformPoint (new Vector3(2,2,0.5f));
 			

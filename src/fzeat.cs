@@ -10,12 +10,12 @@ public Vector3 eskiYer;
 
 public Vector3 polor;
 public int doldurmaSuresi = 1;
-public int zaman1 = 0;
+public float zaman1 = 0;
 public void Update () {
 	
 	if(Input.GetButton("Fire1") && Time.time - zaman1  > doldurmaSuresi )
 	{
-	zaman1 = (int)Time.time ;
+	zaman1 = Time.time ;
 	polor = transform.TransformPoint(new Vector3(2, 1, 5));
 	var call1  = Instantiate (fze, polor, transform.rotation);
 	}

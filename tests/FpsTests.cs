@@ -59,7 +59,7 @@ public class FpsTests
         Assert.InRange(s.transform.position.z, 3.1f, 4.2f);
     }
 
-    /// <summary>Fire1 held: one fze(Clone) at 1.02 s at the given point, the next at 2.02 s.</summary>
+    /// <summary>Fire1 held: one fze(Clone) at 1.02 s at the given point, the next once more than a second has passed, at 2.04 s.</summary>
     private static void FiresEachSecond(Vector3 ahead)
     {
         Input.Hold("Fire1", true);
@@ -67,7 +67,7 @@ public class FpsTests
         Assert.DoesNotContain(Engine.Scene, g => g.name == "fze(Clone)");
         Engine.Run(1);
         Assert.Equal(ahead, Engine.Scene.Single(g => g.name == "fze(Clone)").transform.position);
-        Engine.Run(49);
+        Engine.Run(50);
         Assert.Single(Engine.Scene, g => g.name == "fze(Clone)");
         Engine.Run(1);
         Assert.Equal(2, Engine.Scene.Count(g => g.name == "fze(Clone)"));
@@ -113,7 +113,7 @@ public class FpsTests
         string Held() => string.Join(",", man.transform.Cast<Transform>().Select(t => t.name));
         Input.Hold("Fire1", true);
         Input.Hold("Fire2", true);
-        foreach (var (frames, weapon) in new[] { (51, "silah2"), (50, "silah3"), (50, "silah4"), (50, "silah0"), (25, "silah1"), (25, "silah2") })
+        foreach (var (frames, weapon) in new[] { (51, "silah2"), (51, "silah3"), (51, "silah4"), (51, "silah0"), (25, "silah1"), (26, "silah2") })
         {
             Engine.Run(frames);
             Assert.Equal(weapon + "(Clone)", Held());
