@@ -31,6 +31,7 @@
 				CollisionFlags flagz = controlleruse.Move(gidis);
 				grounded = (flagz & CollisionFlags.CollidedBelow) != 0;
 				gravity = 0;
+				moveDirection = Vector3.zero;
 				}
 				if(degis==-1)
 				{
