@@ -68,6 +68,8 @@ public class GenelGravity : MonoBehaviour
 
     private GameObject Pau;
 
+    private bool oyunBitti;
+
     public static int Transformlar = 0;
 
     public void Start()
@@ -105,8 +107,11 @@ public class GenelGravity : MonoBehaviour
             Pau.transform.parent = ((Component)this).transform;
             Pausemu = true;
         }
-        if (Health <= 0)
+        if (Health <= 0 && !oyunBitti)
+        {
+            oyunBitti = true;
             genelGravity.StartCoroutine_Auto(genelGravity.GameOver());
+        }
     }
 
     public void Bitir()

@@ -38,7 +38,7 @@ public partial class GravityTests
         GenelGravity.Health = 0;
         Scene.Play<GenelGravity>(s => { s.PauseMenu = Engine.Asset("PauseMenu"); s.Gameover = Engine.Asset("Gameover"); });
         Engine.Run(100);
-        Assert.True(Scene.All("Gameover(Clone)").Length > 0);
+        Assert.Single(Scene.All("Gameover(Clone)"));
         Assert.False(Engine.Ended);
         Engine.Run(10);
         Assert.True(Engine.Ended);
