@@ -78,12 +78,13 @@ public class MouseSecmeKart : MonoBehaviour
 		call5 = ((object)(Object.Instantiate(target5, polor, transform.rotation)));
 		if (destroyimmi == 1)
 		{
+			object[] calls = new object[] { call1, call2, call3, call4, call5 };
 			yield return ((WaitForSeconds)(new WaitForSeconds(2.000000f)));
-			Object.DestroyObject(((Object)(RuntimeServices.Coerce(call1, typeof(Object)))));
-			Object.DestroyObject(((Object)(RuntimeServices.Coerce(call2, typeof(Object)))));
-			Object.DestroyObject(((Object)(RuntimeServices.Coerce(call3, typeof(Object)))));
-			Object.DestroyObject(((Object)(RuntimeServices.Coerce(call4, typeof(Object)))));
-			Object.DestroyObject(((Object)(RuntimeServices.Coerce(call5, typeof(Object)))));
+			Object.DestroyObject(((Object)(RuntimeServices.Coerce(calls[0], typeof(Object)))));
+			Object.DestroyObject(((Object)(RuntimeServices.Coerce(calls[1], typeof(Object)))));
+			Object.DestroyObject(((Object)(RuntimeServices.Coerce(calls[2], typeof(Object)))));
+			Object.DestroyObject(((Object)(RuntimeServices.Coerce(calls[3], typeof(Object)))));
+			Object.DestroyObject(((Object)(RuntimeServices.Coerce(calls[4], typeof(Object)))));
 		}
 		yield break;
 	}
