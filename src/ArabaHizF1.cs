@@ -34,9 +34,8 @@ using UnityEngine;
 
     public virtual void FixedUpdate()
     {
-        ArabaHizF1 _this = this;
         // Set every step in local coordinates: 1.5 along x and 0.3 below the origin.
-        rigidbody.centerOfMass = new Vector3(1.5f, (0.3f * -1), 0);
+        rigidbody.centerOfMass = new Vector3(1.5f, -0.3f, 0);
         // Per-step velocity change, taken before hizx and hizz are updated.
         ivmex = (rigidbody.velocity.x - hizx);
         ivmez = (rigidbody.velocity.z - hizz);
@@ -46,7 +45,7 @@ using UnityEngine;
         yon = transform.eulerAngles.y;
         // Direction of the velocity change in degrees. For example, ivmex -1 and ivmez 0 pass (1,
         // 0), which returns -90, so ivme is 0.
-        ivme = ((_this.getAngleOfPointOnCircle((ivmex * -1), (ivmez * -1)) * -1) - 90);
+        ivme = ((getAngleOfPointOnCircle((ivmex * -1), (ivmez * -1)) * -1) - 90);
         hiz2 = rigidbody.velocity.magnitude;
         // A roll past 90 degrees either way about z counts as overturned.
         if (((90 < transform.eulerAngles.z) && (transform.eulerAngles.z < 270)))
