@@ -74,7 +74,7 @@ using UnityEngine;
         float z = Mathf.Sqrt(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{RuntimeServices.InvokeBinaryOperator("op_Subtraction", x, z0)}), RuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{RuntimeServices.InvokeBinaryOperator("op_Subtraction", x, z0)})), RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{RuntimeServices.InvokeBinaryOperator("op_Subtraction", y, y0)}), RuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{RuntimeServices.InvokeBinaryOperator("op_Subtraction", y, y0)})))));
         float x0 = z0;
         float y1 = (y0 + z);
-        return ((2 * Mathf.Atan2(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", y, y1)), RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", x, x0)))) * 180 / 3.1415927f);
+        return ((2 * Mathf.Atan2(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", y, y1)), RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", x, x0)))) * 180 / Mathf.PI);
     }
 
     public virtual void Main()

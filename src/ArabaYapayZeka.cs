@@ -277,7 +277,7 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         radious = UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Abs(AsFloat(x) - z0) * UnityEngine.Mathf.Abs(AsFloat(x) - z0) + UnityEngine.Mathf.Abs(AsFloat(y) - y0) * UnityEngine.Mathf.Abs(AsFloat(y) - y0));
         var Cx = z0;
         var Cy = y0 + radious;
-        return (2 * UnityEngine.Mathf.Atan2(AsFloat(y) - Cy, AsFloat(x) - Cx)) * 180 / 3.1415927F;
+        return (2 * UnityEngine.Mathf.Atan2(AsFloat(y) - Cy, AsFloat(x) - Cx)) * 180 / UnityEngine.Mathf.PI;
     }
 
     public virtual void Main()
