@@ -21,27 +21,24 @@ public class TekerRakip : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        UnityEngine.WheelCollider component = (UnityEngine.WheelCollider)GetComponent(typeof(UnityEngine.WheelCollider));
-        float num = 0.05f;
-        UnityEngine.WheelFrictionCurve forwardFriction = component.forwardFriction;
-        forwardFriction.stiffness = num;
-        component.forwardFriction = forwardFriction;
-        float num2 = 0.015f;
-        UnityEngine.WheelFrictionCurve sidewaysFriction = component.sidewaysFriction;
-        sidewaysFriction.stiffness = num2;
-        component.sidewaysFriction = sidewaysFriction;
+        UnityEngine.WheelCollider teker = (UnityEngine.WheelCollider)GetComponent(typeof(UnityEngine.WheelCollider));
+        UnityEngine.WheelFrictionCurve forwardFriction = teker.forwardFriction;
+        forwardFriction.stiffness = 0.05f;
+        teker.forwardFriction = forwardFriction;
+        UnityEngine.WheelFrictionCurve sidewaysFriction = teker.sidewaysFriction;
+        sidewaysFriction.stiffness = 0.015f;
+        teker.sidewaysFriction = sidewaysFriction;
         // Integer division: icdis 1 gives a spring of 10000 and 3 gives 3333, and 0 would throw a
         // divide-by-zero exception.
-        int num3 = (int)(10000 / this.icdis);
-        UnityEngine.JointSpring suspensionSpring = component.suspensionSpring;
-        suspensionSpring.spring = (float)num3;
-        component.suspensionSpring = suspensionSpring;
-        int num4 = 100;
+        int yay = 10000 / this.icdis;
+        UnityEngine.JointSpring suspensionSpring = teker.suspensionSpring;
+        suspensionSpring.spring = yay;
+        teker.suspensionSpring = suspensionSpring;
         // Reading suspensionSpring again keeps the spring value just set while the damper is
         // added.
-        UnityEngine.JointSpring jointSpring = component.suspensionSpring;
-        jointSpring.damper = (float)num4;
-        component.suspensionSpring = jointSpring;
+        UnityEngine.JointSpring jointSpring = teker.suspensionSpring;
+        jointSpring.damper = 100;
+        teker.suspensionSpring = jointSpring;
     }
     
     public virtual void Main()
