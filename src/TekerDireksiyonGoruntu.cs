@@ -27,10 +27,10 @@ public class TekerDireksiyonGoruntu : UnityEngine.MonoBehaviour
         UnityEngine.Debug.Log(this.yon);
         // Example: steerAngle 30 and z 350 give x = -320, which wraps to 40, so the model turns 4
         // degrees this frame.
-        dynamic x = ((dynamic)(-this.yon + this.don));
+        dynamic x = (-this.yon + this.don);
         if (x > 180)
         {
-            this.don = ((dynamic)(x - 360));
+            this.don = (x - 360);
         }
         if (x <= 180 && x > -180)
         {
@@ -38,9 +38,9 @@ public class TekerDireksiyonGoruntu : UnityEngine.MonoBehaviour
         }
         if (x <= -180)
         {
-            this.don = ((dynamic)(x + 360));
+            this.don = (x + 360);
         }
-        transform.Rotate(UnityEngine.Vector3.up, ((dynamic)(this.don / 10)));
+        transform.Rotate(UnityEngine.Vector3.up, (this.don / 10));
         // States 3 and 4 flip the sign of the stored don after the rotation; states 1 and 2 leave
         // it as it is.
         if (this.durum == 1)
