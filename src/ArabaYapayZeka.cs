@@ -84,8 +84,7 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         UnityEngine.Color mavi = renderer.material.color;
         mavi.b = renderer.material.color.b - UnityEngine.Random.value * 4;
         renderer.material.color = mavi;
-        var a = new System.Int32();
-        for (a = 0; a < 5; a += 1) {
+        for (int a = 0; a < 5; a += 1) {
             ionceki[a] = 0;
             jonceki[a] = 0;
             yononceki[a] = 0;
@@ -105,39 +104,38 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         jonceki[3] = 0;
         ionceki[4] = 0;
         jonceki[4] = 0;
-        var b = System.IO.File.OpenText(filePath);
-        temp = b.ReadLine();
-        var d = new System.Int32();
-        for (d = 0; d < 20000; d += 1) {
-            temp = b.ReadLine();
+        var theReader = System.IO.File.OpenText(filePath);
+        temp = theReader.ReadLine();
+        for (int counter = 0; counter < 20000; counter += 1) {
+            temp = theReader.ReadLine();
             if (temp == null) {
                 break;
             }
             i = System.Convert.ToInt32(UnityScript.Lang.UnityBuiltins.parseFloat((string)temp));
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             j = System.Convert.ToInt32(UnityScript.Lang.UnityBuiltins.parseFloat((string)temp));
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             od[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             og[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             of[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             sayac[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             oy[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             oh[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             if (karolar) UnityEngine.Object.Instantiate(Karo, (new UnityEngine.Vector3(i * 10 + 5, -4, j * 10 + 5)), UnityEngine.Quaternion.identity);
         }
-        b.Close();
+        theReader.Close();
     }
 
     public virtual void Update()
@@ -256,13 +254,11 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
     public virtual void ZamanaBak()
     {
         if ((UnityEngine.Time.timeSinceLevelLoad - KarodanKaroyaZaman) > 5) {
-            var zmove = new System.Int32();
-            zmove = 5 + jonceki[4] * 10;
+            int zmove = 5 + jonceki[4] * 10;
             UnityEngine.Vector3 zKonum = transform.position;
             zKonum.z = zmove;
             transform.position = zKonum;
-            var xmove = new System.Int32();
-            xmove = 5 + ionceki[4] * 10;
+            int xmove = 5 + ionceki[4] * 10;
             UnityEngine.Vector3 xKonum = transform.position;
             xKonum.x = xmove;
             transform.position = xKonum;
@@ -273,8 +269,7 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
 
     public virtual System.Single getAngleOfPointOnCircle(System.Object x, System.Object y)
     {
-        var radious = new System.Single();
-        radious = UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Abs(AsFloat(x) - z0) * UnityEngine.Mathf.Abs(AsFloat(x) - z0) + UnityEngine.Mathf.Abs(AsFloat(y) - y0) * UnityEngine.Mathf.Abs(AsFloat(y) - y0));
+        float radious = UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Abs(AsFloat(x) - z0) * UnityEngine.Mathf.Abs(AsFloat(x) - z0) + UnityEngine.Mathf.Abs(AsFloat(y) - y0) * UnityEngine.Mathf.Abs(AsFloat(y) - y0));
         var Cx = z0;
         var Cy = y0 + radious;
         return (2 * UnityEngine.Mathf.Atan2(AsFloat(y) - Cy, AsFloat(x) - Cx)) * 180 / UnityEngine.Mathf.PI;
