@@ -223,13 +223,13 @@ public class ArabaYapayZekaYedek : MonoBehaviour {
 		
 		if(Time.time - KarodanKaroyaZaman >5) {
 		
-			int i=5+ jonceki[4] *10;
+			int zmove=5+ jonceki[4] *10;
 			Vector3 pozisyon = transform.position;
-			pozisyon.z= i;
+			pozisyon.z= zmove;
 			transform.position = pozisyon;
-			int j=5+ ionceki[4] *10;
+			int xmove=5+ ionceki[4] *10;
 			pozisyon = transform.position;
-			pozisyon.x= j;
+			pozisyon.x= xmove;
 			transform.position = pozisyon;
 		}
 		
