@@ -44,12 +44,12 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
     public object EnCokDon;
     public object EnCokGaz;
     public object yonFark;
-    public System.Single KarodanKaroyaZaman = 0F;
+    public float KarodanKaroyaZaman = 0F;
     public int[] ionceki;
     public int[] jonceki;
     public int[] yononceki;
-    public System.Boolean karolar = false;
-    public System.Boolean bug = false;
+    public bool karolar = false;
+    public bool bug = false;
     public object rgaz;
     public object rdon;
     public object rfren;
@@ -59,8 +59,8 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
     public object ivme;
     public object ivmex;
     public object ivmez;
-    public System.Single z0 = 0f;
-    public System.Single y0 = 0f;
+    public float z0 = 0f;
+    public float y0 = 0f;
     public object EnCokivme;
     public UnityEngine.Vector3 gecici;
     public object rayDirection;
@@ -159,17 +159,17 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         hiz = rigidbody.velocity.magnitude;
         ivmeYon = getAngleOfPointOnCircle(-AsFloat(ivmex), -AsFloat(ivmez)) * -1 - 90;
         ivme = UnityEngine.Mathf.Sqrt(AsFloat(ivmex) * AsFloat(ivmex) + AsFloat(ivmez) * AsFloat(ivmez));
-        i = ((System.Int32)((AsFloat(x) - AsFloat(x) % 10) / 10));
-        j = ((System.Int32)((AsFloat(z) - AsFloat(z) % 10) / 10));
+        i = ((int)((AsFloat(x) - AsFloat(x) % 10) / 10));
+        j = ((int)((AsFloat(z) - AsFloat(z) % 10) / 10));
         ZamanaBak();
         if ((ikayit != i) || (jkayit != j)) {
             KarodanKaroyaZaman = UnityEngine.Time.timeSinceLevelLoad;
-            if (sayac != null) say = ((System.Int32)(sayac[i, j].x));
+            if (sayac != null) say = ((int)(sayac[i, j].x));
             if (say != 0) {
                 yononceki[4] = yononceki[3];
                 yononceki[3] = yononceki[2];
                 yononceki[2] = yononceki[1];
-                yononceki[1] = ((System.Int32)(yonKayit));
+                yononceki[1] = ((int)(yonKayit));
                 ionceki[4] = ionceki[3];
                 jonceki[4] = jonceki[3];
                 ionceki[3] = ionceki[2];
@@ -267,7 +267,7 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         }
     }
 
-    public virtual System.Single getAngleOfPointOnCircle(System.Object x, System.Object y)
+    public virtual float getAngleOfPointOnCircle(object x, object y)
     {
         float radious = UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Abs(AsFloat(x) - z0) * UnityEngine.Mathf.Abs(AsFloat(x) - z0) + UnityEngine.Mathf.Abs(AsFloat(y) - y0) * UnityEngine.Mathf.Abs(AsFloat(y) - y0));
         var Cx = z0;

@@ -8,13 +8,13 @@ public class ArabaYapayZekaYedek : MonoBehaviour {
 	
 	public GameObject Karo;
 	
-	public System.Object gaz;
-	public System.Object don;
-	public System.Object fren;
-	public System.Object yon;
+	public object gaz;
+	public object don;
+	public object fren;
+	public object yon;
 	public string filePath = "yol2.txt";
 	public int deneme = 3;
-	public System.Object hiz;
+	public object hiz;
 	public WheelCollider wheelOn1;
 	public WheelCollider wheelOn2;
 	public WheelCollider wheelOn3;
@@ -24,8 +24,8 @@ public class ArabaYapayZekaYedek : MonoBehaviour {
 	public WheelCollider wheelArka3;
 	public WheelCollider wheelArka4;
 	public StreamWriter sw;
-	public System.Object x;
-	public System.Object z;
+	public object x;
+	public object z;
 	public Vector2[,] od= new Vector2[300, 300]; // Dönüþ oranlarý
 	public Vector2[,] og = new Vector2[300, 300];  // Gaz oranlarý
 	public Vector2[,] of = new Vector2[300, 300]; // Fren oranlarý
@@ -42,11 +42,11 @@ public class ArabaYapayZekaYedek : MonoBehaviour {
 	private int say = 0; // Bulunduðu Karedeki Geçiþ sayýsý
 	private float yonKayit = 0; // Bulunduðu Karedeki Yön oraný
 	private float hizKayit = 0; // Bulunduðu Karedeki Hýz oraný
-	public System.Object temp;
-	public System.Object temp2;
-	public System.Object donusHiz;
-	public System.Object EnCokDon;
-	public System.Object yonFark;
+	public object temp;
+	public object temp2;
+	public object donusHiz;
+	public object EnCokDon;
+	public object yonFark;
 	public float KarodanKaroyaZaman=0;
 	public int[] ionceki;
 	public int[] jonceki;
