@@ -44,12 +44,12 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
     public object EnCokDon;
     public object EnCokGaz;
     public object yonFark;
-    public System.Single KarodanKaroyaZaman = 0F;
+    public float KarodanKaroyaZaman = 0F;
     public int[] ionceki;
     public int[] jonceki;
     public int[] yononceki;
-    public System.Boolean karolar = false;
-    public System.Boolean bug = false;
+    public bool karolar = false;
+    public bool bug = false;
     public object rgaz;
     public object rdon;
     public object rfren;
@@ -59,8 +59,8 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
     public object ivme;
     public object ivmex;
     public object ivmez;
-    public System.Single z0 = 0f;
-    public System.Single y0 = 0f;
+    public float z0 = 0f;
+    public float y0 = 0f;
     public object EnCokivme;
     public UnityEngine.Vector3 gecici;
     public object rayDirection;
@@ -84,8 +84,7 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         UnityEngine.Color mavi = renderer.material.color;
         mavi.b = renderer.material.color.b - UnityEngine.Random.value * 4;
         renderer.material.color = mavi;
-        var a = new System.Int32();
-        for (a = 0; a < 5; a += 1) {
+        for (int a = 0; a < 5; a += 1) {
             ionceki[a] = 0;
             jonceki[a] = 0;
             yononceki[a] = 0;
@@ -105,39 +104,38 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         jonceki[3] = 0;
         ionceki[4] = 0;
         jonceki[4] = 0;
-        var b = System.IO.File.OpenText(filePath);
-        temp = b.ReadLine();
-        var d = new System.Int32();
-        for (d = 0; d < 20000; d += 1) {
-            temp = b.ReadLine();
+        var theReader = System.IO.File.OpenText(filePath);
+        temp = theReader.ReadLine();
+        for (int counter = 0; counter < 20000; counter += 1) {
+            temp = theReader.ReadLine();
             if (temp == null) {
                 break;
             }
             i = System.Convert.ToInt32(UnityScript.Lang.UnityBuiltins.parseFloat((string)temp));
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             j = System.Convert.ToInt32(UnityScript.Lang.UnityBuiltins.parseFloat((string)temp));
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             od[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             og[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             of[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             sayac[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             oy[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             temp2 = UnityScript.Lang.UnityBuiltins.parseFloat((string)temp);
             oh[i, j] = new UnityEngine.Vector2(AsFloat(temp2), 0);
-            temp = b.ReadLine();
+            temp = theReader.ReadLine();
             if (karolar) UnityEngine.Object.Instantiate(Karo, (new UnityEngine.Vector3(i * 10 + 5, -4, j * 10 + 5)), UnityEngine.Quaternion.identity);
         }
-        b.Close();
+        theReader.Close();
     }
 
     public virtual void Update()
@@ -161,17 +159,17 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         hiz = rigidbody.velocity.magnitude;
         ivmeYon = getAngleOfPointOnCircle(-AsFloat(ivmex), -AsFloat(ivmez)) * -1 - 90;
         ivme = UnityEngine.Mathf.Sqrt(AsFloat(ivmex) * AsFloat(ivmex) + AsFloat(ivmez) * AsFloat(ivmez));
-        i = ((System.Int32)((AsFloat(x) - AsFloat(x) % 10) / 10));
-        j = ((System.Int32)((AsFloat(z) - AsFloat(z) % 10) / 10));
+        i = ((int)((AsFloat(x) - AsFloat(x) % 10) / 10));
+        j = ((int)((AsFloat(z) - AsFloat(z) % 10) / 10));
         ZamanaBak();
         if ((ikayit != i) || (jkayit != j)) {
             KarodanKaroyaZaman = UnityEngine.Time.timeSinceLevelLoad;
-            if (sayac != null) say = ((System.Int32)(sayac[i, j].x));
+            if (sayac != null) say = ((int)(sayac[i, j].x));
             if (say != 0) {
                 yononceki[4] = yononceki[3];
                 yononceki[3] = yononceki[2];
                 yononceki[2] = yononceki[1];
-                yononceki[1] = ((System.Int32)(yonKayit));
+                yononceki[1] = ((int)(yonKayit));
                 ionceki[4] = ionceki[3];
                 jonceki[4] = jonceki[3];
                 ionceki[3] = ionceki[2];
@@ -256,13 +254,11 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
     public virtual void ZamanaBak()
     {
         if ((UnityEngine.Time.timeSinceLevelLoad - KarodanKaroyaZaman) > 5) {
-            var zmove = new System.Int32();
-            zmove = 5 + jonceki[4] * 10;
+            int zmove = 5 + jonceki[4] * 10;
             UnityEngine.Vector3 zKonum = transform.position;
             zKonum.z = zmove;
             transform.position = zKonum;
-            var xmove = new System.Int32();
-            xmove = 5 + ionceki[4] * 10;
+            int xmove = 5 + ionceki[4] * 10;
             UnityEngine.Vector3 xKonum = transform.position;
             xKonum.x = xmove;
             transform.position = xKonum;
@@ -271,13 +267,12 @@ public class ArabaYapayZeka : UnityEngine.MonoBehaviour
         }
     }
 
-    public virtual System.Single getAngleOfPointOnCircle(System.Object x, System.Object y)
+    public virtual float getAngleOfPointOnCircle(object x, object y)
     {
-        var radious = new System.Single();
-        radious = UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Abs(AsFloat(x) - z0) * UnityEngine.Mathf.Abs(AsFloat(x) - z0) + UnityEngine.Mathf.Abs(AsFloat(y) - y0) * UnityEngine.Mathf.Abs(AsFloat(y) - y0));
+        float radious = UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Abs(AsFloat(x) - z0) * UnityEngine.Mathf.Abs(AsFloat(x) - z0) + UnityEngine.Mathf.Abs(AsFloat(y) - y0) * UnityEngine.Mathf.Abs(AsFloat(y) - y0));
         var Cx = z0;
         var Cy = y0 + radious;
-        return (2 * UnityEngine.Mathf.Atan2(AsFloat(y) - Cy, AsFloat(x) - Cx)) * 180 / 3.1415927F;
+        return (2 * UnityEngine.Mathf.Atan2(AsFloat(y) - Cy, AsFloat(x) - Cx)) * 180 / UnityEngine.Mathf.PI;
     }
 
     public virtual void Main()
