@@ -416,122 +416,120 @@ public class sinir : UnityEngine.MonoBehaviour
 
 	public void Topla()
 	{
-		sinir sinir = this;
-		int num = 0;
-		for (; num < say; num++)
+		for (int j = 0; j < say; j++)
 		{
-			toplam0[num] = 0;
-			toplam1[num] = 0;
-			toplam2[num] = 0;
-			toplam3[num] = 0;
-			toplam4[num] = 0;
-			toplam5[num] = 0;
+			toplam0[j] = 0;
+			toplam1[j] = 0;
+			toplam2[j] = 0;
+			toplam3[j] = 0;
+			toplam4[j] = 0;
+			toplam5[j] = 0;
 		}
-		int num2 = 0;
-		while (num2 < say)
+		int baglanti = 0;
+		while (baglanti < say)
 		{
-			object obj = kime[num2];
-			object obj2 = kimden[num2];
+			object hedef = kime[baglanti];
+			object hedefkaynagi = kimden[baglanti];
 			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
 			{
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 0))
+				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 0))
 				{
-					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", girdix[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", girdix[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 1))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 1))
 				{
-					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x1[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x1[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 2))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 2))
 				{
-					toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x2[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x2[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 3))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 3))
 				{
-					toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x3[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x3[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 4))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 4))
 				{
-					toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x4[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x4[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 5))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 5))
 				{
-					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x5[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", x5[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 6))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 6))
 				{
-					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", girdiz[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", girdiz[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 7))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 7))
 				{
-					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z1[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z1[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 8))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 8))
 				{
-					toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z2[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z2[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 9))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 9))
 				{
-					toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z3[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z3[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 10))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 10))
 				{
-					toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z4[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z4[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 11))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 11))
 				{
-					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z5[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", z5[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 12))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 12))
 				{
-					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", girdiHiz[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", girdiHiz[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 13))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 13))
 				{
-					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h1[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h1[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 14))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 14))
 				{
-					toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h2[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h2[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 15))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 15))
 				{
-					toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h3[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h3[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 16))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 16))
 				{
-					toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h4[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h4[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
-				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj2, 17))
+				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 17))
 				{
-					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h5[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", h5[j], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
 				else if (j == 1)
 				{
-					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj2)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
-					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj2)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
-					toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj2)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
-					toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj2)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
-					toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj2)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
-					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj2)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(num2)]));
+					toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedefkaynagi)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
+					toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedefkaynagi)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
+					toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedefkaynagi)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
+					toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedefkaynagi)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
+					toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedefkaynagi)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
+					toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)], Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedefkaynagi)], weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(baglanti)]));
 				}
 			}
-			num2++;
+			baglanti++;
 		}
-		num2 = 0;
-		while (num2 < say)
+		baglanti = 0;
+		while (baglanti < say)
 		{
-			object obj = kime[num2];
-			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tanhMiLineermi[num2], true))
+			object hedef = kime[baglanti];
+			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tanhMiLineermi[baglanti], true))
 			{
-				toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = sinir.Tanh(toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)]);
-				toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = sinir.Tanh(toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)]);
-				toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = sinir.Tanh(toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)]);
-				toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = sinir.Tanh(toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)]);
-				toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = sinir.Tanh(toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)]);
-				toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)] = sinir.Tanh(toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(obj)]);
+				toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Tanh(toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)]);
+				toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Tanh(toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)]);
+				toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Tanh(toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)]);
+				toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Tanh(toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)]);
+				toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Tanh(toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)]);
+				toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)] = Tanh(toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hedef)]);
 			}
-			num2++;
+			baglanti++;
 		}
 		HedefKayit = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", Hedef, toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", Hedef, toplam0[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)])), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g1, toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g1, toplam1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]))), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g2, toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g2, toplam2[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]))), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g3, toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g3, toplam3[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]))), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g4, toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g4, toplam4[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]))), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g5, toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)]), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", g5, toplam5[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(neuron)])));
 	}
