@@ -80,7 +80,7 @@ public class neuArabayaKoncak : MonoBehaviour {
 	
 	public virtual void Start () {
 		System.IO.StreamReader file = System.IO.File.OpenText( "weit.txt" );
-		string text = file.ReadLine();
+		string satir = file.ReadLine();
 		neuron = firstline + secondline + thirdline + fourthline + 3;
 		for(
 			i = 0;
@@ -129,9 +129,9 @@ public class neuArabayaKoncak : MonoBehaviour {
 			Boo.Lang.Runtime.RuntimeServices.ToBool( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_LessThan", i, say ) );
 			i = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Addition", i, 1 ) )
 		{
-			text = file.ReadLine();
-			float single = UnityScript.Lang.UnityBuiltins.parseFloat( text );
-			weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( i )] = single;
+			satir = file.ReadLine();
+			float deger = UnityScript.Lang.UnityBuiltins.parseFloat( satir );
+			weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( i )] = deger;
 		}
 		file.Close();
 		for(int j = 0; j < firstline / 3 + 1; j++)
@@ -254,10 +254,9 @@ public class neuArabayaKoncak : MonoBehaviour {
 	}
 	
 	public virtual object Tanh ( object x ) {
-		object tanh = null;
-		tanh = Mathf.Pow( 2.71828f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Multiply", 2, x ) ) ) - 1;
-		float single = Mathf.Pow( 2.71828f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Multiply", 2, x ) ) ) + 1;
-		tanh = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Division", tanh, single );
+		object tanh = Mathf.Pow( 2.71828f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Multiply", 2, x ) ) ) - 1;
+		float payda = Mathf.Pow( 2.71828f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Multiply", 2, x ) ) ) + 1;
+		tanh = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Division", tanh, payda );
 		return tanh;
 	}
 	

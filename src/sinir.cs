@@ -164,9 +164,9 @@ public class sinir : UnityEngine.MonoBehaviour
 		girdiHiz[6] = 1;
 		Hedef = 1;
 		StreamReader streamReader = File.OpenText("ner.txt");
-		string text = streamReader.ReadLine();
+		string satir = streamReader.ReadLine();
 		StreamReader streamReader2 = File.OpenText("weit.txt");
-		text = streamReader2.ReadLine();
+		satir = streamReader2.ReadLine();
 		i = 0;
 		for (; Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", i, 100000)); i = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", i, 1))
 		{
@@ -178,25 +178,25 @@ public class sinir : UnityEngine.MonoBehaviour
 			}
 			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
 			{
-				text = streamReader.ReadLine();
-				float num = UnityScript.Lang.UnityBuiltins.parseFloat(text);
-				gx[j, uu] = new Vector2(num, 0);
+				satir = streamReader.ReadLine();
+				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
+				gx[j, uu] = new Vector2(deger, 0);
 			}
 			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
 			{
-				text = streamReader.ReadLine();
-				float num = UnityScript.Lang.UnityBuiltins.parseFloat(text);
-				gz[j, uu] = new Vector2(num, 0);
+				satir = streamReader.ReadLine();
+				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
+				gz[j, uu] = new Vector2(deger, 0);
 			}
 			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
 			{
-				text = streamReader.ReadLine();
-				float num = UnityScript.Lang.UnityBuiltins.parseFloat(text);
-				gh[j, uu] = new Vector2(num, 0);
+				satir = streamReader.ReadLine();
+				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
+				gh[j, uu] = new Vector2(deger, 0);
 			}
-			text = streamReader.ReadLine();
-			float num2 = UnityScript.Lang.UnityBuiltins.parseFloat(text);
-			gaz[uu] = num2;
+			satir = streamReader.ReadLine();
+			float gazDegeri = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
+			gaz[uu] = gazDegeri;
 			uu++;
 			if (uu > 99)
 			{
@@ -238,10 +238,10 @@ public class sinir : UnityEngine.MonoBehaviour
 		while (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", i, say)))
 		{
 			UnityEngine.Debug.Log("oo");
-			text = streamReader2.ReadLine();
-			float num = UnityScript.Lang.UnityBuiltins.parseFloat(text);
-			UnityEngine.Debug.Log(num);
-			weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(i)] = num;
+			satir = streamReader2.ReadLine();
+			float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
+			UnityEngine.Debug.Log(deger);
+			weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(i)] = deger;
 			i = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", i, 1);
 		}
 		streamReader2.Close();
@@ -536,11 +536,10 @@ public class sinir : UnityEngine.MonoBehaviour
 
 	public object Tanh(object x)
 	{
-		object obj = null;
-		obj = UnityEngine.Mathf.Pow(2.71828f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 2, x))) - 1;
-		float f = UnityEngine.Mathf.Pow(2.71828f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 2, x))) + 1;
-		obj = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", obj, f);
-		return obj;
+		object tanh = UnityEngine.Mathf.Pow(2.71828f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 2, x))) - 1;
+		float payda = UnityEngine.Mathf.Pow(2.71828f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 2, x))) + 1;
+		tanh = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", tanh, payda);
+		return tanh;
 	}
 
 	public void Main()
