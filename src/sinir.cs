@@ -163,10 +163,10 @@ public class sinir : UnityEngine.MonoBehaviour
 		girdiHiz[5] = 1;
 		girdiHiz[6] = 1;
 		Hedef = 1;
-		StreamReader streamReader = File.OpenText("ner.txt");
-		string satir = streamReader.ReadLine();
-		StreamReader streamReader2 = File.OpenText("weit.txt");
-		satir = streamReader2.ReadLine();
+		StreamReader nerDosyasi = File.OpenText("ner.txt");
+		string satir = nerDosyasi.ReadLine();
+		StreamReader weitDosyasi = File.OpenText("weit.txt");
+		satir = weitDosyasi.ReadLine();
 		i = 0;
 		for (; Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", i, 100000)); i = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", i, 1))
 		{
@@ -178,23 +178,23 @@ public class sinir : UnityEngine.MonoBehaviour
 			}
 			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
 			{
-				satir = streamReader.ReadLine();
+				satir = nerDosyasi.ReadLine();
 				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
 				gx[j, uu] = new Vector2(deger, 0);
 			}
 			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
 			{
-				satir = streamReader.ReadLine();
+				satir = nerDosyasi.ReadLine();
 				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
 				gz[j, uu] = new Vector2(deger, 0);
 			}
 			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
 			{
-				satir = streamReader.ReadLine();
+				satir = nerDosyasi.ReadLine();
 				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
 				gh[j, uu] = new Vector2(deger, 0);
 			}
-			satir = streamReader.ReadLine();
+			satir = nerDosyasi.ReadLine();
 			float gazDegeri = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
 			gaz[uu] = gazDegeri;
 			uu++;
@@ -238,13 +238,13 @@ public class sinir : UnityEngine.MonoBehaviour
 		while (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", i, say)))
 		{
 			UnityEngine.Debug.Log("oo");
-			satir = streamReader2.ReadLine();
+			satir = weitDosyasi.ReadLine();
 			float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
 			UnityEngine.Debug.Log(deger);
 			weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(i)] = deger;
 			i = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", i, 1);
 		}
-		streamReader2.Close();
+		weitDosyasi.Close();
 		if (!weitVarmi)
 		{
 			i = 0;
@@ -281,7 +281,7 @@ public class sinir : UnityEngine.MonoBehaviour
 				tanhMiLineermi[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(i)] = false;
 			}
 		}
-		streamReader.Close();
+		nerDosyasi.Close();
 	}
 
 	public void Update()
