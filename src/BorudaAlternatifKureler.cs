@@ -10,12 +10,12 @@ using System.Collections;
 
 [System.Serializable]
 public class BorudaAlternatifKureler : MonoBehaviour {
-	public int ParcaSayisi = (int)5;
-	public int Cap1 = (int)10;
-	public int Cap2 = (int)10;
-	public float hassasiyet = (float)0.1;
-	public int MaxBirey = (int)10;
-	public int MaxNesil = (int)10;
+	public int ParcaSayisi = 5;
+	public int Cap1 = 10;
+	public int Cap2 = 10;
+	public float hassasiyet = 0.1f;
+	public int MaxBirey = 10;
+	public int MaxNesil = 10;
 	public object Birey ;
 	public object Nesil ;
 	public Transform[] Baslangic ;
@@ -37,8 +37,8 @@ public class BorudaAlternatifKureler : MonoBehaviour {
 	public object radi ;
 	public object ArkUzunlugu ;
 	public Vector3 DonusAcisi ;
-	public Vector3 BaslangicNoktasi = new Vector3((int)0,(int)0,(int)0);
-	public Vector3 BaslangicYon = new Vector3((int)1,(int)1,(int)1);
+	public Vector3 BaslangicNoktasi = new Vector3(0,0,0);
+	public Vector3 BaslangicYon = new Vector3(1,1,1);
 	public Transform prefab ;
 	public Transform Hedef ;
 	public object kure ;
@@ -47,45 +47,45 @@ public class BorudaAlternatifKureler : MonoBehaviour {
 	public Quaternion Quat ;
 	public Vector3 geciciVek ;
 	public object m ;
-	private int Sayac = (int)0;
+	private int Sayac = 0;
 	
 	public void Start() {
 		// Baslangic needs at least one slot; only its first twelve slots are filled from the
 		// numbered fields.
-		Baslangic[(int)0] = Baslangic1;
+		Baslangic[0] = Baslangic1;
 		GenelEksoz.ToplamBoru = Baslangic.Length;
-		if ((Baslangic.Length > (int)1)) {
-			Baslangic[(int)1] = Baslangic2;
+		if ((Baslangic.Length > 1)) {
+			Baslangic[1] = Baslangic2;
 		}
-		if ((Baslangic.Length > (int)2)) {
-			Baslangic[(int)2] = Baslangic3;
+		if ((Baslangic.Length > 2)) {
+			Baslangic[2] = Baslangic3;
 		}
-		if ((Baslangic.Length > (int)3)) {
-			Baslangic[(int)3] = Baslangic4;
+		if ((Baslangic.Length > 3)) {
+			Baslangic[3] = Baslangic4;
 		}
-		if ((Baslangic.Length > (int)4)) {
-			Baslangic[(int)4] = Baslangic5;
+		if ((Baslangic.Length > 4)) {
+			Baslangic[4] = Baslangic5;
 		}
-		if ((Baslangic.Length > (int)5)) {
-			Baslangic[(int)5] = Baslangic6;
+		if ((Baslangic.Length > 5)) {
+			Baslangic[5] = Baslangic6;
 		}
-		if ((Baslangic.Length > (int)6)) {
-			Baslangic[(int)6] = Baslangic7;
+		if ((Baslangic.Length > 6)) {
+			Baslangic[6] = Baslangic7;
 		}
-		if ((Baslangic.Length > (int)7)) {
-			Baslangic[(int)7] = Baslangic8;
+		if ((Baslangic.Length > 7)) {
+			Baslangic[7] = Baslangic8;
 		}
-		if ((Baslangic.Length > (int)8)) {
-			Baslangic[(int)8] = Baslangic9;
+		if ((Baslangic.Length > 8)) {
+			Baslangic[8] = Baslangic9;
 		}
-		if ((Baslangic.Length > (int)9)) {
-			Baslangic[(int)9] = Baslangic10;
+		if ((Baslangic.Length > 9)) {
+			Baslangic[9] = Baslangic10;
 		}
-		if ((Baslangic.Length > (int)10)) {
-			Baslangic[(int)10] = Baslangic11;
+		if ((Baslangic.Length > 10)) {
+			Baslangic[10] = Baslangic11;
 		}
-		if ((Baslangic.Length > (int)11)) {
-			Baslangic[(int)11] = Baslangic12;
+		if ((Baslangic.Length > 11)) {
+			Baslangic[11] = Baslangic12;
 		}
 		StartCoroutine(Parcalar());
 	}
@@ -163,7 +163,7 @@ public class BorudaAlternatifKureler : MonoBehaviour {
 		geciciVek = Random.onUnitSphere;
 		// Between 1 and 179 degrees the two vectors are not parallel, so the cross product is a
 		// nonzero axis.
-		if ((Vector3.Angle(BaslangicYon, geciciVek) > (int)1 && Vector3.Angle(BaslangicYon, geciciVek) < 179)) {
+		if ((Vector3.Angle(BaslangicYon, geciciVek) > 1 && Vector3.Angle(BaslangicYon, geciciVek) < 179)) {
 			DonusAcisi = Vector3.Cross(BaslangicYon, geciciVek);
 			return true;
 		}
