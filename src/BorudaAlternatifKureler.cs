@@ -113,13 +113,13 @@ public class BorudaAlternatifKureler : MonoBehaviour {
 						radi = ((Random.value * Cap1) + Cap2);
 						// Arc length is 10% to 90% of the circumference; radius 10 gives about 6.3
 						// to 56.5.
-						ArkUzunlugu = ((((2 * (float)radi) * 3.1415927f) * ((Random.value * 8E-01f) + 1E-01f)));
+						ArkUzunlugu = ((((2 * (float)radi) * Mathf.PI) * ((Random.value * 0.8f) + 0.1f)));
 						t = Ark(t, ArkUzunlugu, DonusAcisi);
 						// Turning the axis about the current direction makes the next arc bend in
 						// a new plane.
 						Quat = Quaternion.AngleAxis((Random.value * 360), t);
 						DonusAcisi = (Quat * DonusAcisi);
-						yield return new WaitForSeconds(1E-01f);
+						yield return new WaitForSeconds(0.1f);
 						i = ((int)i + 1);
 					}
 					GenelEksoz.Bitti = true;
@@ -142,7 +142,7 @@ public class BorudaAlternatifKureler : MonoBehaviour {
 			Material malzeme = ((Transform)kure).renderer.material;
 			Color renk = malzeme.color;
 			// The red channel marks which arc a sphere belongs to: 0, 0.1, 0.2 and so on.
-			renk.r = ((int)i * 1E-01f);
+			renk.r = ((int)i * 0.1f);
 			malzeme.color = renk;
 			GenelEksoz.KureAdet = Sayac;
 			(((Transform)kure).GetComponent(typeof(KureColliderEgzoz)) as KureColliderEgzoz).Sayi = Sayac;
@@ -150,7 +150,7 @@ public class BorudaAlternatifKureler : MonoBehaviour {
 			(((Transform)kure).GetComponent(typeof(KureColliderEgzoz)) as KureColliderEgzoz).Hedef = Hedef;
 			// Step angle is 360 over the steps in a full circle; radius 10 and step 0.1 give about
 			// 5.73 degrees.
-			Quat = Quaternion.AngleAxis((360 / (((2 * (float)radi) * 3.1415927f) / hassasiyet)), aci);
+			Quat = Quaternion.AngleAxis((360 / (((2 * (float)radi) * Mathf.PI) / hassasiyet)), aci);
 			sekme = (Quat * sekme);
 			Place = ((Vector3)Place + sekme);
 			j = ((int)j + 1);
