@@ -98,9 +98,8 @@ public Vector3 YeniCenterVektor;
 		{
 			Place = Center + radi*(Mathf.Cos(t)*U+Mathf.Sin(t)*V);
 			kure=(Transform)Instantiate(prefab2,Place,transform.rotation);
-			float r=0.1f;
 			Color renk=kure.GetComponent<Renderer>().material.color;
-			renk.a=r;
+			renk.a=0.1f;
 			kure.GetComponent<Renderer>().material.color=renk;
    			t=t+hassasiyet;
 		}

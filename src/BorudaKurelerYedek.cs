@@ -100,9 +100,9 @@ public class BorudaKurelerYedek : MonoBehaviour
 			Place = Center + radi * ( Mathf.Cos ( t ) * U + Mathf.Sin (t) * V)  ;
 		
 			kure = (Transform)Instantiate(prefab , Place , transform.rotation);
-			var temp = (i/1.7f) + ( 0.3f * t);
+			var kirmizi = (i/1.7f) + ( 0.3f * t);
 			Color renk = kure.renderer.material.color;
-			renk.r = temp;
+			renk.r = kirmizi;
 			kure.renderer.material.color = renk;
 				t = t + hassasiyet;
 				
@@ -132,9 +132,9 @@ public class BorudaKurelerYedek : MonoBehaviour
 			
 				kure = (Transform)Instantiate(prefab , Place , transform.rotation);
 			
-				var temp2 = (i/1.7f) + ( 0.3f * t);
+				var kirmizi2 = (i/1.7f) + ( 0.3f * t);
 				Color renk2 = kure.renderer.material.color;
-				renk2.r = temp2;
+				renk2.r = kirmizi2;
 				kure.renderer.material.color = renk2;
 				
 				if( t == 2*Mathf.PI*beta)

@@ -92,14 +92,12 @@ public class BorudaKurelerYedek2 : MonoBehaviour
 	
 	Place = Center + radi * ( Mathf.Cos (0) * U + Mathf.Sin (0) * V)  ;
 	kure = (Transform)Instantiate(prefab , Place , transform.rotation);
-	var temp_colorAlfa = 100;
 	Color renkIlk = kure.renderer.material.color;
-	renkIlk.r = temp_colorAlfa;
+	renkIlk.r = 100;
 	kure.renderer.material.color = renkIlk;
 	
 	t = (2 * Mathf.PI * 0)  ;	
 		
-		var temp_colorAlfa2 =1/10f;
 		while(t < 2*Mathf.PI*(1) ) 
 		{
 		
@@ -109,7 +107,7 @@ public class BorudaKurelerYedek2 : MonoBehaviour
 		
 		
 		Color renkSaydam = kure.renderer.material.color;
-		renkSaydam.a = temp_colorAlfa2;
+		renkSaydam.a = 0.1f;
 		kure.renderer.material.color = renkSaydam;
 		t = t + hassasiyet;	
 		}
@@ -140,9 +138,9 @@ public class BorudaKurelerYedek2 : MonoBehaviour
 			Place = Center + radi * ( Mathf.Cos ( t ) * U + Mathf.Sin (t) * V)  ;
 		
 			kure = (Transform)Instantiate(prefab , Place , transform.rotation);
-			var temp = (i/1.5f) + ( 0.3f * t);
+			var kirmizi = (i/1.5f) + ( 0.3f * t);
 			Color renk = kure.renderer.material.color;
-			renk.r = temp;
+			renk.r = kirmizi;
 			kure.renderer.material.color = renk;
 				
 				if(t == 2*Mathf.PI*alfa)
@@ -183,9 +181,9 @@ public class BorudaKurelerYedek2 : MonoBehaviour
 			
 				kure = (Transform)Instantiate(prefab , Place , transform.rotation);
 			
-				var temp2 = (i/1.7f) + ( 0.3f * t);
+				var kirmizi2 = (i/1.7f) + ( 0.3f * t);
 				Color renk2 = kure.renderer.material.color;
-				renk2.r = temp2;
+				renk2.r = kirmizi2;
 				kure.renderer.material.color = renk2;
 				
 				if( t == 2*Mathf.PI*beta)
