@@ -12,11 +12,11 @@ public class AsitHasarGor : MonoBehaviour {
 		}
 		hitPoints = hitPoints- damage;
 		if (  hitPoints <= 0.0 ){
-			var a = (ParticleEmitter) GetComponentInChildren( typeof( ParticleEmitter ) ) ;
+			var emitter = (ParticleEmitter) GetComponentInChildren( typeof( ParticleEmitter ) ) ;
 			
-			if ( a !=null )  
+			if ( emitter !=null )  
 			
-				a.emit = true;
+				emitter.emit = true;
 				
 			Destroy (gameObject);
 			GenelGravity.YolcuSayac = GenelGravity.YolcuSayac - 1;

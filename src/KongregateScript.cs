@@ -24,10 +24,10 @@ public class KongregateScript : MonoBehaviour
 	public void OnKongregateAPILoaded(string userInfoString)
 	{
 		isKongregate = true;
-		string[] array = userInfoString.Split(new char[1] { '|' });
-		userId = UnityBuiltins.parseInt(array[0]);
-		username = array[1];
-		gameAuthToken = array[2];
+		string[] userInfo = userInfoString.Split(new char[1] { '|' });
+		userId = UnityBuiltins.parseInt(userInfo[0]);
+		username = userInfo[1];
+		gameAuthToken = userInfo[2];
 	}
 
 	public void Awake()
