@@ -32,18 +32,17 @@ public class Dalgaitme : MonoBehaviour
 		hingeJoint.anchor = new Vector3(0, 5, 0);
 
 		hingeJoint.useSpring = true;
-		int pen1 = 10;
 		
 		
-		JointSpring pen2=hingeJoint.spring;
-		pen2.spring = (float)pen1;
-		hingeJoint.spring=pen2;
+		JointSpring yay=hingeJoint.spring;
+		yay.spring = 10;
+		hingeJoint.spring=yay;
 		
 		if(transform.position.x<2)
 			if(transform.position.x>0)
 				Bekleme=100000;
 		
-		yield return new WaitForSeconds((float)this.Bekleme);
+		yield return new WaitForSeconds(this.Bekleme);
 		
 		Destroy(gameObject);
 		
