@@ -16,9 +16,8 @@ public class GravityLevelSec : MonoBehaviour
     {
         if (Demo)
         {
-            float num = 0.5f;
             Color color = ((Component)this).gameObject.renderer.material.color;
-            color.a = num;
+            color.a = 0.5f;
             ((Component)this).gameObject.renderer.material.color = color;
         }
     }

@@ -10,8 +10,7 @@ public class KamerayaBak : MonoBehaviour
 	public void Start()
 	{
 		Kamera = Camera.main;
-		Transform val = Kamera.transform;
-		transform.LookAt(val);
+		transform.LookAt(Kamera.transform);
 		transform.Rotate(0f, 180f, 0f);
 	}
 

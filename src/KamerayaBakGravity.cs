@@ -10,8 +10,7 @@ public class KamerayaBakGravity : MonoBehaviour
 	public void Start()
 	{
 		Kamera = Camera.main;
-		Transform val = Kamera.transform;
-		transform.LookAt(val);
+		transform.LookAt(Kamera.transform);
 		transform.Rotate(90f, 0f, 0f);
 	}
 

@@ -25,10 +25,9 @@ public class UcgenDon : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        UcgenDon exports = this;
         this.y = transform.position.y;
         this.z = transform.position.z;
-        this.donus = checked((int)(1 * exports.getAngleOfPointOnCircle(this.z, this.y)));
+        this.donus = checked((int)(1 * getAngleOfPointOnCircle(this.z, this.y)));
         // Angles between -80 and -65 lose a further 18 degrees before the value is scaled to two
         // thirds and truncated toward zero: -70 becomes -88, then -58.
         if (this.donus < -65 && this.donus > -80)
