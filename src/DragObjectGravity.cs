@@ -192,9 +192,8 @@ if (Time.time - this.itmeZaman<1) {
 	else this.GetComponent<Rigidbody>().detectCollisions = true;
 }
 public void ToplariIt() {
-Collider[] cols;
     // Every collider within 50 units is passed to repel, which filters them.
-    cols = Physics.OverlapSphere(transform.position, 50);
+    Collider[] cols = Physics.OverlapSphere(transform.position, 50);
     foreach (Collider col in cols)
         repel(col);
 }

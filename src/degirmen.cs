@@ -37,8 +37,7 @@ public class degirmen : MonoBehaviour {
 		
 		if (hitPoints <= 0.0f) 
 		{
-			ParticleEmitter emitter;
-			emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
+			ParticleEmitter emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
 			if(emitter) emitter.emit = true;
 			Destroy (gameObject);
 			
