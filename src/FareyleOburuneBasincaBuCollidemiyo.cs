@@ -14,20 +14,20 @@ public class FareyleOburuneBasincaBuCollidemiyo : MonoBehaviour
 
     public void Start()
     {
-        oncekiDrag = ((Component)this).rigidbody.drag;
+        oncekiDrag = rigidbody.drag;
     }
 
     public void Update()
     {
         if (oburscript.basildi)
         {
-            ((Component)this).rigidbody.detectCollisions = false;
-            ((Component)this).rigidbody.drag = dragYap;
+            rigidbody.detectCollisions = false;
+            rigidbody.drag = dragYap;
         }
         else
         {
-            ((Component)this).rigidbody.detectCollisions = true;
-            ((Component)this).rigidbody.drag = RuntimeServices.UnboxSingle(oncekiDrag);
+            rigidbody.detectCollisions = true;
+            rigidbody.drag = RuntimeServices.UnboxSingle(oncekiDrag);
         }
     }
 

@@ -16,9 +16,9 @@ public class GravityLevelSec : MonoBehaviour
     {
         if (Demo)
         {
-            Color color = ((Component)this).gameObject.renderer.material.color;
+            Color color = gameObject.renderer.material.color;
             color.a = 0.5f;
-            ((Component)this).gameObject.renderer.material.color = color;
+            gameObject.renderer.material.color = color;
         }
     }
 

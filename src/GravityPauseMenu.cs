@@ -27,7 +27,7 @@ public class GravityPauseMenu : MonoBehaviour
             {
                 Time.timeScale = (float)1;
                 Time.fixedDeltaTime = 0.03f * Time.timeScale;
-                UnityEngine.Object.Destroy(((Component)this).transform.parent.gameObject);
+                UnityEngine.Object.Destroy(transform.parent.gameObject);
                 GenelGravity.Pausemu = false;
             }
             else if (exit)
@@ -42,7 +42,7 @@ public class GravityPauseMenu : MonoBehaviour
                 UnityEngine.Object.Instantiate(loading);
                 Time.timeScale = (float)1;
                 Time.fixedDeltaTime = 0.03f * Time.timeScale;
-                UnityEngine.Object.Destroy(((Component)this).transform.parent.gameObject);
+                UnityEngine.Object.Destroy(transform.parent.gameObject);
                 GenelGravity.Pausemu = false;
                 GenelGravity.ResetStatic();
                 Application.LoadLevel(Application.loadedLevel);

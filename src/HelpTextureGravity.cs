@@ -25,29 +25,29 @@ public class HelpTextureGravity : MonoBehaviour
     {
         if (geri)
         {
-            if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim1))
-                ((Component)GuiTexture).guiTexture.texture = resim5;
-            else if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim2))
-                ((Component)GuiTexture).guiTexture.texture = resim1;
-            else if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim3))
-                ((Component)GuiTexture).guiTexture.texture = resim2;
-            else if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim4))
-                ((Component)GuiTexture).guiTexture.texture = resim3;
-            else if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim5))
-                ((Component)GuiTexture).guiTexture.texture = resim4;
+            if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim1))
+                GuiTexture.guiTexture.texture = resim5;
+            else if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim2))
+                GuiTexture.guiTexture.texture = resim1;
+            else if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim3))
+                GuiTexture.guiTexture.texture = resim2;
+            else if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim4))
+                GuiTexture.guiTexture.texture = resim3;
+            else if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim5))
+                GuiTexture.guiTexture.texture = resim4;
         }
         else if (!geri)
-            if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim1))
-                ((Component)GuiTexture).guiTexture.texture = resim2;
-            else if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim2))
-                ((Component)GuiTexture).guiTexture.texture = resim3;
-            else if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim3))
-                ((Component)GuiTexture).guiTexture.texture = resim4;
-            else if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim4))
-                ((Component)GuiTexture).guiTexture.texture = resim5;
-            else if (RuntimeServices.EqualityOperator(((Component)GuiTexture).guiTexture.texture, resim5))
+            if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim1))
+                GuiTexture.guiTexture.texture = resim2;
+            else if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim2))
+                GuiTexture.guiTexture.texture = resim3;
+            else if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim3))
+                GuiTexture.guiTexture.texture = resim4;
+            else if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim4))
+                GuiTexture.guiTexture.texture = resim5;
+            else if (RuntimeServices.EqualityOperator(GuiTexture.guiTexture.texture, resim5))
             {
-                ((Component)GuiTexture).guiTexture.texture = null;
+                GuiTexture.guiTexture.texture = null;
                 Application.LoadLevel(2);
                 UnityEngine.Object.Instantiate(loading);
             }

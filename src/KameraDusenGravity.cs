@@ -9,7 +9,7 @@ public class KameraDusenGravity : MonoBehaviour
     public void Update()
     {
         if (Input.GetKey(KeyCode.C))
-            UnityEngine.Object.Destroy(((Component)this).gameObject);
+            UnityEngine.Object.Destroy(gameObject);
     }
 
     public void Main()
