@@ -25,14 +25,14 @@ public class GravityPauseMenu : MonoBehaviour
         if (Time.timeSinceLevelLoad > 1.5f)
             if (contin)
             {
-                Time.timeScale = (float)1;
+                Time.timeScale = 1f;
                 Time.fixedDeltaTime = 0.03f * Time.timeScale;
                 UnityEngine.Object.Destroy(transform.parent.gameObject);
                 GenelGravity.Pausemu = false;
             }
             else if (exit)
             {
-                Time.timeScale = (float)1;
+                Time.timeScale = 1f;
                 Time.fixedDeltaTime = 0.03f * Time.timeScale;
                 GenelGravity.ResetStatic();
                 Application.LoadLevel(0);
@@ -40,7 +40,7 @@ public class GravityPauseMenu : MonoBehaviour
             else
             {
                 UnityEngine.Object.Instantiate(loading);
-                Time.timeScale = (float)1;
+                Time.timeScale = 1f;
                 Time.fixedDeltaTime = 0.03f * Time.timeScale;
                 UnityEngine.Object.Destroy(transform.parent.gameObject);
                 GenelGravity.Pausemu = false;

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class KameraDusenGravity : MonoBehaviour
 {
-    public Vector3 fare = new Vector3((float)0, (float)0, (float)0);
+    public Vector3 fare = new Vector3(0, 0, 0);
 
     public void Update()
     {

@@ -34,13 +34,13 @@ public class UcgenDon : UnityEngine.MonoBehaviour
         {
             this.donus=checked(this.donus - 18);
         }
-        this.donus=checked((int)((float)this.donus * 0.666666f));
-        transform.Rotate((float)0, (float)this.donus, (float)0);
+        this.donus=checked((int)(this.donus * 0.666666f));
+        transform.Rotate(0, this.donus, 0);
     }
     
     public virtual void Update()
     {
-        transform.Rotate((float)0, 20 * UnityEngine.Time.deltaTime, (float)0);
+        transform.Rotate(0, 20 * UnityEngine.Time.deltaTime, 0);
     }
     
     public virtual float getAngleOfPointOnCircle(dynamic x, dynamic y)

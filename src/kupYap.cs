@@ -11,7 +11,7 @@ public class kupYap : MonoBehaviour {
 	}
 	
 	public virtual void Start () {
-		povor = new Vector3((float)20, (float)0, (float)(-10));
+		povor = new Vector3(20, 0, -10);
 		eskiYer = transform.position;
 		if ( Time.time < 0.3f ) {
 			for(int i = 0; i < 20; i++)
