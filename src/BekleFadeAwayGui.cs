@@ -6,7 +6,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class BekleFadeAwayGui : MonoBehaviour {
-	public int zaman = (int)4;
+	public int zaman = 4;
 	
 	public void Start() {
 	}
@@ -14,9 +14,9 @@ public class BekleFadeAwayGui : MonoBehaviour {
 	public void Update() {
 		if ((Time.time > 2)) {
 			Color renk = guiTexture.color;
-			renk.a = guiTexture.color.a - 1E-03f;
+			renk.a = guiTexture.color.a - 0.001f;
 			guiTexture.color = renk;
-			if ((guiTexture.color.a < 1E-02f)) {
+			if ((guiTexture.color.a < 0.01f)) {
 				Destroy(gameObject);
 			}
 		}

@@ -8,9 +8,9 @@ using UnityEngine;
 public class BekleFadeAwayObject : MonoBehaviour {
 	public void Update() {
 		Color renk = renderer.material.color;
-		renk.a = renderer.material.color.a - (10 * 1E-03f);
+		renk.a = renderer.material.color.a - (10 * 0.001f);
 		renderer.material.color = renk;
-		if ((renderer.material.color.a < 1E-02f)) {
+		if ((renderer.material.color.a < 0.01f)) {
 			Destroy(gameObject);
 		}
 	}

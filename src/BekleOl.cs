@@ -6,7 +6,7 @@ using System.Collections;
 
 [System.Serializable]
 public class BekleOl : MonoBehaviour {
-	public int zaman = (int)2;
+	public int zaman = 2;
 	
 	public IEnumerator Start() {
 		yield return new WaitForSeconds(zaman);
