@@ -16,10 +16,9 @@ public class GravityLevelSec : MonoBehaviour
     {
         if (Demo)
         {
-            float num = 0.5f;
-            Color color = ((Component)this).gameObject.renderer.material.color;
-            color.a = num;
-            ((Component)this).gameObject.renderer.material.color = color;
+            Color color = gameObject.renderer.material.color;
+            color.a = 0.5f;
+            gameObject.renderer.material.color = color;
         }
     }
 

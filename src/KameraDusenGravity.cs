@@ -4,12 +4,12 @@ using UnityEngine;
 [Serializable]
 public class KameraDusenGravity : MonoBehaviour
 {
-    public Vector3 fare = new Vector3((float)0, (float)0, (float)0);
+    public Vector3 fare = new Vector3(0, 0, 0);
 
     public void Update()
     {
         if (Input.GetKey(KeyCode.C))
-            UnityEngine.Object.Destroy(((Component)this).gameObject);
+            UnityEngine.Object.Destroy(gameObject);
     }
 
     public void Main()

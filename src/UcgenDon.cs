@@ -25,23 +25,22 @@ public class UcgenDon : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        UcgenDon exports = this;
         this.y = transform.position.y;
         this.z = transform.position.z;
-        this.donus = checked((int)(1 * exports.getAngleOfPointOnCircle(this.z, this.y)));
+        this.donus = checked((int)(1 * getAngleOfPointOnCircle(this.z, this.y)));
         // Angles between -80 and -65 lose a further 18 degrees before the value is scaled to two
         // thirds and truncated toward zero: -70 becomes -88, then -58.
         if (this.donus < -65 && this.donus > -80)
         {
             this.donus=checked(this.donus - 18);
         }
-        this.donus=checked((int)((float)this.donus * 0.666666f));
-        transform.Rotate((float)0, (float)this.donus, (float)0);
+        this.donus=checked((int)(this.donus * 0.666666f));
+        transform.Rotate(0, this.donus, 0);
     }
     
     public virtual void Update()
     {
-        transform.Rotate((float)0, 20 * UnityEngine.Time.deltaTime, (float)0);
+        transform.Rotate(0, 20 * UnityEngine.Time.deltaTime, 0);
     }
     
     public virtual float getAngleOfPointOnCircle(dynamic x, dynamic y)
