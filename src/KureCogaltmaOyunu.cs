@@ -55,17 +55,17 @@ public class KureCogaltmaOyunu : MonoBehaviour
 	public void OnMouseOver()
 	{
 		rigidbody.AddForce(0f, 200f, 0f);
-		object obj = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.r, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast1, Time.deltaTime));
+		object yeniKirmizi = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.r, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast1, Time.deltaTime));
 		Color color = renderer.material.color;
-		color.r = RuntimeServices.UnboxSingle(obj);
+		color.r = RuntimeServices.UnboxSingle(yeniKirmizi);
 		renderer.material.color = color;
-		object obj2 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.g, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast2, Time.deltaTime));
+		object yeniYesil = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.g, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast2, Time.deltaTime));
 		Color color2 = renderer.material.color;
-		color2.g = RuntimeServices.UnboxSingle(obj2);
+		color2.g = RuntimeServices.UnboxSingle(yeniYesil);
 		renderer.material.color = color2;
-		object obj3 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.b, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast3, Time.deltaTime));
+		object yeniMavi = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.b, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast3, Time.deltaTime));
 		Color color3 = renderer.material.color;
-		color3.b = RuntimeServices.UnboxSingle(obj3);
+		color3.b = RuntimeServices.UnboxSingle(yeniMavi);
 		renderer.material.color = color3;
 		StartCoroutine_Auto(CallSomething());
 	}
