@@ -34,30 +34,22 @@ public class MouseSecmeKart : MonoBehaviour
 
 	public void OnMouseOver ()
 	{
-		var hu = this;
-		object temp1;
-		Color temp2;
-		object temp3;
-		Color temp4;
-		object temp5;
-		Color temp6;
-
-		temp1 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)(renderer.material.color.r), (object)(RuntimeServices.InvokeBinaryOperator("op_Multiply", rast1, (object)(Time.deltaTime))));
-		temp2 = renderer.material.color;
-		temp2.r = RuntimeServices.UnboxSingle(temp1);
-		renderer.material.color = temp2;
-		temp3 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)(renderer.material.color.g), (object)(RuntimeServices.InvokeBinaryOperator("op_Multiply", rast2, (object)(Time.deltaTime))));
-		temp4 = renderer.material.color;
-		temp4.g = RuntimeServices.UnboxSingle(temp3);
-		renderer.material.color = temp4;
-		temp5 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)(renderer.material.color.b), (object)(RuntimeServices.InvokeBinaryOperator("op_Multiply", rast3, (object)(Time.deltaTime))));
-		temp6 = renderer.material.color;
-		temp6.b = RuntimeServices.UnboxSingle(temp5);
-		renderer.material.color = temp6;
+		object yeniKirmizi = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.r, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast1, Time.deltaTime));
+		Color color = renderer.material.color;
+		color.r = RuntimeServices.UnboxSingle(yeniKirmizi);
+		renderer.material.color = color;
+		object yeniYesil = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.g, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast2, Time.deltaTime));
+		Color color2 = renderer.material.color;
+		color2.g = RuntimeServices.UnboxSingle(yeniYesil);
+		renderer.material.color = color2;
+		object yeniMavi = RuntimeServices.InvokeBinaryOperator("op_Subtraction", renderer.material.color.b, RuntimeServices.InvokeBinaryOperator("op_Multiply", rast3, Time.deltaTime));
+		Color color3 = renderer.material.color;
+		color3.b = RuntimeServices.UnboxSingle(yeniMavi);
+		renderer.material.color = color3;
 
 		if ((Input.GetMouseButtonDown(0)) && (Genel.para > (30 * (seviye))))
 		{
-			StartCoroutine_Auto(hu.CallSomething());
+			StartCoroutine_Auto(CallSomething());
 		}
 	}
 
