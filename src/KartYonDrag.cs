@@ -23,44 +23,44 @@ public class KartYonDrag : MonoBehaviour
 
 	public void Update()
 	{
-		float num = default(float);
-		float num2 = default(float);
+		float yOrani = 0f;
+		float xOrani = 0f;
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Time.time - zaman3, RuntimeServices.InvokeBinaryOperator("op_Addition", 1, rast))))
 		{
 			zaman3 = (int)Time.time;
 			if (0 < transform.eulerAngles.y && transform.eulerAngles.y <= 90)
 			{
-				num = transform.eulerAngles.y / 90;
+				yOrani = transform.eulerAngles.y / 90;
 			}
 			if (90 < transform.eulerAngles.y && transform.eulerAngles.y <= 180)
 			{
-				num = (180 - transform.eulerAngles.y) / 90;
+				yOrani = (180 - transform.eulerAngles.y) / 90;
 			}
 			if (180 < transform.eulerAngles.y && transform.eulerAngles.y <= 270)
 			{
-				num = (transform.eulerAngles.y - 180) / 90;
+				yOrani = (transform.eulerAngles.y - 180) / 90;
 			}
 			if (270 < transform.eulerAngles.y && transform.eulerAngles.y <= 360)
 			{
-				num = (180 - (transform.eulerAngles.y - 180)) / 90;
+				yOrani = (180 - (transform.eulerAngles.y - 180)) / 90;
 			}
 			if (0 < transform.eulerAngles.x && transform.eulerAngles.x <= 90)
 			{
-				num2 = transform.eulerAngles.x / 90;
+				xOrani = transform.eulerAngles.x / 90;
 			}
 			if (90 < transform.eulerAngles.x && transform.eulerAngles.x <= 180)
 			{
-				num2 = (180 - transform.eulerAngles.x) / 90;
+				xOrani = (180 - transform.eulerAngles.x) / 90;
 			}
 			if (180 < transform.eulerAngles.x && transform.eulerAngles.x <= 270)
 			{
-				num2 = (transform.eulerAngles.x - 180) / 90;
+				xOrani = (transform.eulerAngles.x - 180) / 90;
 			}
 			if (270 < transform.eulerAngles.x && transform.eulerAngles.x <= 360)
 			{
-				num2 = (180 - (transform.eulerAngles.x - 180)) / 90;
+				xOrani = (180 - (transform.eulerAngles.x - 180)) / 90;
 			}
-			float drag = (num + num2) * maxDrag;
+			float drag = (yOrani + xOrani) * maxDrag;
 			rigidbody.drag = drag;
 		}
 	}

@@ -10,8 +10,7 @@ public class move1dneme : MonoBehaviour {
 	public virtual void Update () {
 		float translation = Input.GetAxis( "Horizontal" ) * Time.deltaTime * speed / 3;
 		float translation2 = Time.deltaTime * speed;
-		int num = 0;
-		transform.Translate( translation, (float)num, translation2 );
+		transform.Translate( translation, 0, translation2 );
 	}
 	
 	public virtual void Main () {

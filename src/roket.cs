@@ -22,8 +22,8 @@ public class roket : MonoBehaviour {
 	public virtual void Update () {
 		m++;
 		zubizaretta = (int)m;
-		float num = Time.deltaTime * ( speed + zubizaretta );
-		transform.Translate( (float)0, (float)0, num );
+		float hiz = Time.deltaTime * ( speed + zubizaretta );
+		transform.Translate( 0, 0, hiz );
 	}
 	
 	public virtual IEnumerator OnCollisionEnter ( Collision collision ) {
