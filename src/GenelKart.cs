@@ -28,20 +28,17 @@ public class GenelKart : MonoBehaviour
     {
         for (int i = 0; i < 99; i = checked(i + 1))
         {
-            float[] array = Sonuc;
-            array[RuntimeServices.NormalizeArrayIndex(array, i)] = 1;
+            Sonuc[RuntimeServices.NormalizeArrayIndex(Sonuc, i)] = 1;
         }
     }
 
     public void Update()
     {
-        GenelKart genelKart;
-        genelKart = this;
         say = KacKart;
         if ((float)bekle < Time.time - (float)zaman1)
         {
             zaman1 = (int)Time.time;
-            genelKart.StartCoroutine_Auto(genelKart.SonucF());
+            StartCoroutine_Auto(SonucF());
         }
     }
 
