@@ -19,7 +19,7 @@ using UnityEngine;
         {
             zaman1 = Time.time;
             polor = transform.TransformPoint(new Vector3(2, 1, 5));
-            GameObject go1 = (GameObject) UnityEngine.Object.Instantiate(fze, polor, transform.rotation);
+            UnityEngine.Object.Instantiate(fze, polor, transform.rotation);
         }
     }
 

@@ -17,7 +17,7 @@ public class Arabafzeat : MonoBehaviour {
 			
 			zaman1 = Time.time;					
 			polor = transform.TransformPoint (new Vector3(0,0,2));
-			var gravity = Instantiate (fze, polor, transform.rotation);
+			Instantiate (fze, polor, transform.rotation);
 		}
 		
 	}

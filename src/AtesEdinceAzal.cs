@@ -34,7 +34,7 @@ public class AtesEdinceAzal : MonoBehaviour {
 		if (Input.GetButton("Fire2") &&  Time.time - zaman2 > doldurmaSuresiDuvar) {
 			polor = transform.TransformPoint (new Vector3(0,7,-10));
 			zaman2 = Time.time;					
-			var dss3 = Instantiate (duvar, polor, transform.rotation);
+			Instantiate (duvar, polor, transform.rotation);
 		}
 
 		

@@ -26,7 +26,7 @@ public class DusmanFuzeAt : MonoBehaviour
 		{			
 			//shoot the projectile at us position + X and current rotation
 			polor = transform.TransformPoint(new Vector3(0,0,3));
-			var temp = Instantiate(fze, polor, transform.rotation);
+			Instantiate(fze, polor, transform.rotation);
 		}
 		
 	

@@ -56,7 +56,7 @@ public class DusmanHareket : MonoBehaviour
 			var a = UnityEngine.Random.value * 4;
 			var b = UnityEngine.Random.value * 4;
 			polor = new Vector3(a,b,3);
-			var temp = Instantiate(fze, transform.TransformPoint(polor), transform.rotation);
+			Instantiate(fze, transform.TransformPoint(polor), transform.rotation);
 		}
 	}
 

@@ -52,7 +52,7 @@ public class DusmanHareketFPS : MonoBehaviour
 			//shoot the projectile at us position + X and current rotation
 			FireTime = Time.time;
 			polor = new Vector3(0,0,3);
-			var temp = Instantiate(fze, transform.TransformPoint(polor), transform.rotation);
+			Instantiate(fze, transform.TransformPoint(polor), transform.rotation);
 		}
 	}
 

@@ -54,7 +54,7 @@ public class DusmanHareketKart : MonoBehaviour
 			var a = UnityEngine.Random.value * 10;
 			var b = UnityEngine.Random.value * 10;
 			polor = new Vector3(a,b,10);
-			var temp = Instantiate(fze, transform.TransformPoint(polor), transform.rotation);
+			Instantiate(fze, transform.TransformPoint(polor), transform.rotation);
 		}
 	}
 

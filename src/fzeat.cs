@@ -17,7 +17,7 @@ public void Update () {
 	{
 	zaman1 = Time.time ;
 	polor = transform.TransformPoint(new Vector3(2, 1, 5));
-	var call1  = Instantiate (fze, polor, transform.rotation);
+	Instantiate (fze, polor, transform.rotation);
 	}
 
 	

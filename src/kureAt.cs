@@ -8,7 +8,7 @@ public class kureAt : MonoBehaviour {
 	
 	public virtual void Update () {
 		if ( Time.time % 2 < 0.1f ) {
-			object kure = Instantiate( fze, transform.position, transform.rotation );
+			Instantiate( fze, transform.position, transform.rotation );
 		}
 	}
 	
