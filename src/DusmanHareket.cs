@@ -75,8 +75,7 @@ public class DusmanHareket : MonoBehaviour
 	public GameObject FindClosestEnemy()
 	{
 		// Find all game objects with tag yolcu
-		GameObject[] enemies = null;
-		enemies = GameObject.FindGameObjectsWithTag("yolcu"); 
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("yolcu"); 
 		GameObject closest = null; 
 		float distance = Mathf.Infinity; 
 		Vector3 position = transform.position; 

@@ -28,8 +28,7 @@ public class YolcuHasarGor : MonoBehaviour {
 		hitPoints = System.Convert.ToSingle(hitPoints) - damage;
 		if (System.Convert.ToSingle(hitPoints) <= 0.0f) 
 		{
-			ParticleEmitter emitter;
-			emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
+			ParticleEmitter emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
 			if(emitter)
 			{
 				emitter.emit = true;
