@@ -16,11 +16,11 @@ public class GulleAt : MonoBehaviour
 
     public void Update()
     {
-        if (Input.GetButton("Fire1") && (float)doldurmaSuresi < Time.time - (float)zaman1)
+        if (Input.GetButton("Fire1") && doldurmaSuresi < Time.time - zaman1)
         {
             zaman1 = Time.time;
-            polor = ((Component)this).transform.TransformPoint(new Vector3(2f, 1f, 5f));
-            UnityEngine.Object.Instantiate(fze, polor, ((Component)this).transform.rotation);
+            polor = transform.TransformPoint(new Vector3(2f, 1f, 5f));
+            UnityEngine.Object.Instantiate(fze, polor, transform.rotation);
         }
     }
 

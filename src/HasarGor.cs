@@ -19,13 +19,13 @@ public class HasarGor : MonoBehaviour
         hitPoints -= damage;
         if (!(hitPoints > 0f))
         {
-            ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
+            ParticleEmitter particleEmitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
             if (particleEmitter)
             {
                 particleEmitter.emit = true;
                 particleEmitter.transform.parent = null;
             }
-            UnityEngine.Object.Destroy(((Component)this).gameObject);
+            UnityEngine.Object.Destroy(gameObject);
         }
     }
 
