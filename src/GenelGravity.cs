@@ -74,21 +74,17 @@ public class GenelGravity : MonoBehaviour
 
     public void Start()
     {
-        GenelGravity genelGravity;
-        genelGravity = this;
         para = GenelPara;
-        genelGravity.StatikKayit();
+        StatikKayit();
     }
 
     public void Update()
     {
-        GenelGravity genelGravity;
-        genelGravity = this;
         if (YolcuSayac < 0)
             YolcuSayac = 0;
         if (OncekiTur != Tur)
         {
-            genelGravity.StartCoroutine_Auto(genelGravity.EnCok());
+            StartCoroutine_Auto(EnCok());
             checked { --rast; }
             OncekiTur = Tur;
             Transformlar = 0;
@@ -104,13 +100,13 @@ public class GenelGravity : MonoBehaviour
         if (Input.GetKey("escape") && !Pausemu)
         {
             Pau = (GameObject)UnityEngine.Object.Instantiate(PauseMenu);
-            Pau.transform.parent = ((Component)this).transform;
+            Pau.transform.parent = transform;
             Pausemu = true;
         }
         if (Health <= 0 && !oyunBitti)
         {
             oyunBitti = true;
-            genelGravity.StartCoroutine_Auto(genelGravity.GameOver());
+            StartCoroutine_Auto(GameOver());
         }
     }
 
