@@ -29,19 +29,19 @@ public class DusenKipirdak : MonoBehaviour
 		{
 			bombami = false;
 			
-			float aaaa = renderer.material.color.r - ((float)rast1 * Time.deltaTime);
+			float kirmizi = renderer.material.color.r - ((float)rast1 * Time.deltaTime);
 			Color tasarim = renderer.material.color;
-			tasarim.r = aaaa;
+			tasarim.r = kirmizi;
 			renderer.material.color = tasarim;
 			
-			float bbbb = renderer.material.color.g - ((float)rast2 * Time.deltaTime);
+			float yesil = renderer.material.color.g - ((float)rast2 * Time.deltaTime);
 			tasarim = renderer.material.color;
-			tasarim.g = bbbb;
+			tasarim.g = yesil;
 			renderer.material.color = tasarim;
 			
-			float cccc = renderer.material.color.b - ((float)rast3 * Time.deltaTime);
+			float mavi = renderer.material.color.b - ((float)rast3 * Time.deltaTime);
 			tasarim = renderer.material.color;
-			tasarim.b = cccc;
+			tasarim.b = mavi;
 			renderer.material.color = tasarim;
 		}
 		

@@ -14,24 +14,24 @@ public class DusenKipirdakAraParca : MonoBehaviour
 		transform.LookAt(Misket1);
 		if (Misket1 != null && Misket2 != null)
 		{
-			float aaaa = (Misket1.position.x + Misket2.position.x)/2;
+			float deger = (Misket1.position.x + Misket2.position.x)/2;
 			Vector3 tasarim = transform.position;
-			tasarim.x = aaaa;
+			tasarim.x = deger;
 			transform.position = tasarim;
 			
-			aaaa = (Misket1.position.y + Misket2.position.y)/2;
+			deger = (Misket1.position.y + Misket2.position.y)/2;
 			tasarim = transform.position;
-			tasarim.y = aaaa;
+			tasarim.y = deger;
 			transform.position = tasarim;
 			
-			aaaa = (Misket1.position.z + Misket2.position.z)/2;
+			deger = (Misket1.position.z + Misket2.position.z)/2;
 			tasarim = transform.position;
-			tasarim.z = aaaa;
+			tasarim.z = deger;
 			transform.position = tasarim;
 			
-			aaaa = Vector3.Distance(Misket1.position, Misket2.position);;
+			deger = Vector3.Distance(Misket1.position, Misket2.position);
 			tasarim = transform.localScale;
-			tasarim.z = aaaa;
+			tasarim.z = deger;
 			transform.localScale = tasarim;
 		}
 		else if (Misket1 == null && Misket2 == null)
