@@ -10,15 +10,15 @@ public class Fren : MonoBehaviour
 
     public void Start()
     {
-        oncekiDrag = ((Component)this).rigidbody.drag;
+        oncekiDrag = rigidbody.drag;
     }
 
     public void Update()
     {
-        if (((Component)this).transform.position.y > 50)
-            ((Component)this).rigidbody.drag = 0.3f;
+        if (transform.position.y > 50)
+            rigidbody.drag = 0.3f;
         else
-            ((Component)this).rigidbody.drag = RuntimeServices.UnboxSingle(oncekiDrag);
+            rigidbody.drag = RuntimeServices.UnboxSingle(oncekiDrag);
     }
 
     public void Main()

@@ -14,7 +14,7 @@ public class HizzadaTut : MonoBehaviour
     public void Start()
     {
         if (hizzalanacak == null)
-            konum = ((Component)this).transform.position.z;
+            konum = transform.position.z;
     }
 
     public void Update()
@@ -23,18 +23,17 @@ public class HizzadaTut : MonoBehaviour
             konum = hizzalanacak.position.z;
         if (!RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", 
             RuntimeServices.InvokeBinaryOperator("op_Subtraction", 
-            ((Component)this).transform.position.z, konum), 
-            (object)1))) 
+            transform.position.z, konum), 
+            1))) 
                 if (!RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", 
                     RuntimeServices.InvokeBinaryOperator("op_Subtraction", 
-                    ((Component)this).transform.position.z, 
+                    transform.position.z, 
                     konum), 
-                    (object)(-1))))
+                    -1)))
                         return;
-        object o = konum;
-        Vector3 v = ((Component)this).transform.position;
-        v.z = RuntimeServices.UnboxSingle(o);
-        ((Component)this).transform.position = v;
+        Vector3 pozisyon = transform.position;
+        pozisyon.z = RuntimeServices.UnboxSingle(konum);
+        transform.position = pozisyon;
     }
 
     public void Main()
