@@ -162,29 +162,29 @@ public class neuArabayaKoncak : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		girdix[1] = (float)transform.position.x - rakip1.transform.position.x;
-		girdix[2] = (float)transform.position.x - rakip2.transform.position.x;
-		girdix[3] = (float)transform.position.x - rakip3.transform.position.x;
-		girdix[4] = (float)transform.position.x - rakip4.transform.position.x;
-		girdix[5] = (float)transform.position.x - rakip5.transform.position.x;
-		girdix[6] = (float)transform.position.x - rakip6.transform.position.x;
-		girdiz[1] = (float)transform.position.z - rakip1.transform.position.z;
-		girdiz[2] = (float)transform.position.z - rakip2.transform.position.z;
-		girdiz[3] = (float)transform.position.z - rakip3.transform.position.z;
-		girdiz[4] = (float)transform.position.z - rakip4.transform.position.z;
-		girdiz[5] = (float)transform.position.z - rakip5.transform.position.z;
-		girdiz[6] = (float)transform.position.z - rakip6.transform.position.z;
-		girdiHiz[1] = (float)rigidbody.velocity.magnitude;
+		girdix[1] = transform.position.x - rakip1.transform.position.x;
+		girdix[2] = transform.position.x - rakip2.transform.position.x;
+		girdix[3] = transform.position.x - rakip3.transform.position.x;
+		girdix[4] = transform.position.x - rakip4.transform.position.x;
+		girdix[5] = transform.position.x - rakip5.transform.position.x;
+		girdix[6] = transform.position.x - rakip6.transform.position.x;
+		girdiz[1] = transform.position.z - rakip1.transform.position.z;
+		girdiz[2] = transform.position.z - rakip2.transform.position.z;
+		girdiz[3] = transform.position.z - rakip3.transform.position.z;
+		girdiz[4] = transform.position.z - rakip4.transform.position.z;
+		girdiz[5] = transform.position.z - rakip5.transform.position.z;
+		girdiz[6] = transform.position.z - rakip6.transform.position.z;
+		girdiHiz[1] = rigidbody.velocity.magnitude;
 		girdiHiz[1] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Subtraction", girdiHiz[1], rakip1.rigidbody.velocity.magnitude );
-		girdiHiz[2] = (float)rigidbody.velocity.magnitude;
+		girdiHiz[2] = rigidbody.velocity.magnitude;
 		girdiHiz[2] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Subtraction", girdiHiz[2], rakip2.rigidbody.velocity.magnitude );
-		girdiHiz[3] = (float)rigidbody.velocity.magnitude;
+		girdiHiz[3] = rigidbody.velocity.magnitude;
 		girdiHiz[3] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Subtraction", girdiHiz[3], rakip3.rigidbody.velocity.magnitude );
-		girdiHiz[4] = (float)rigidbody.velocity.magnitude;
+		girdiHiz[4] = rigidbody.velocity.magnitude;
 		girdiHiz[4] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Subtraction", girdiHiz[4], rakip4.rigidbody.velocity.magnitude );
-		girdiHiz[5] = (float)rigidbody.velocity.magnitude;
+		girdiHiz[5] = rigidbody.velocity.magnitude;
 		girdiHiz[5] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Subtraction", girdiHiz[5], rakip5.rigidbody.velocity.magnitude );
-		girdiHiz[6] = (float)rigidbody.velocity.magnitude;
+		girdiHiz[6] = rigidbody.velocity.magnitude;
 		girdiHiz[6] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator( "op_Subtraction", girdiHiz[6], rakip6.rigidbody.velocity.magnitude );
 		Topla();
 		Netice = toplam[Boo.Lang.Runtime.RuntimeServices.UnboxInt32( neuron )];

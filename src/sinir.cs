@@ -176,19 +176,19 @@ public class sinir : UnityEngine.MonoBehaviour
 			{
 				continue;
 			}
-			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
+			for (int j = 1; j < 7; j++)
 			{
 				satir = nerDosyasi.ReadLine();
 				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
 				gx[j, uu] = new Vector2(deger, 0);
 			}
-			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
+			for (int j = 1; j < 7; j++)
 			{
 				satir = nerDosyasi.ReadLine();
 				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
 				gz[j, uu] = new Vector2(deger, 0);
 			}
-			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
+			for (int j = 1; j < 7; j++)
 			{
 				satir = nerDosyasi.ReadLine();
 				float deger = UnityScript.Lang.UnityBuiltins.parseFloat(satir);
@@ -300,24 +300,24 @@ public class sinir : UnityEngine.MonoBehaviour
 		}
 		if (nn < uu)
 		{
-			girdix[1] = ((Vector2)gx[1, nn]).x;
-			girdix[2] = ((Vector2)gx[2, nn]).x;
-			girdix[3] = ((Vector2)gx[3, nn]).x;
-			girdix[4] = ((Vector2)gx[4, nn]).x;
-			girdix[5] = ((Vector2)gx[5, nn]).x;
-			girdix[6] = ((Vector2)gx[6, nn]).x;
-			girdiz[1] = ((Vector2)gz[1, nn]).x;
-			girdiz[2] = ((Vector2)gz[2, nn]).x;
-			girdiz[3] = ((Vector2)gz[3, nn]).x;
-			girdiz[4] = ((Vector2)gz[4, nn]).x;
-			girdiz[5] = ((Vector2)gz[5, nn]).x;
-			girdiz[6] = ((Vector2)gz[6, nn]).x;
-			girdiHiz[1] = ((Vector2)gh[1, nn]).x;
-			girdiHiz[2] = ((Vector2)gh[2, nn]).x;
-			girdiHiz[3] = ((Vector2)gh[3, nn]).x;
-			girdiHiz[4] = ((Vector2)gh[4, nn]).x;
-			girdiHiz[5] = ((Vector2)gh[5, nn]).x;
-			girdiHiz[6] = ((Vector2)gh[6, nn]).x;
+			girdix[1] = gx[1, nn].x;
+			girdix[2] = gx[2, nn].x;
+			girdix[3] = gx[3, nn].x;
+			girdix[4] = gx[4, nn].x;
+			girdix[5] = gx[5, nn].x;
+			girdix[6] = gx[6, nn].x;
+			girdiz[1] = gz[1, nn].x;
+			girdiz[2] = gz[2, nn].x;
+			girdiz[3] = gz[3, nn].x;
+			girdiz[4] = gz[4, nn].x;
+			girdiz[5] = gz[5, nn].x;
+			girdiz[6] = gz[6, nn].x;
+			girdiHiz[1] = gh[1, nn].x;
+			girdiHiz[2] = gh[2, nn].x;
+			girdiHiz[3] = gh[3, nn].x;
+			girdiHiz[4] = gh[4, nn].x;
+			girdiHiz[5] = gh[5, nn].x;
+			girdiHiz[6] = gh[6, nn].x;
 			Hedef = gaz[nn];
 			nn++;
 		}
@@ -325,7 +325,7 @@ public class sinir : UnityEngine.MonoBehaviour
 		rast = UnityEngine.Mathf.RoundToInt(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(rast));
 		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(5, rast))
 		{
-			for (int a = 0; a < ((6 + 1 < 0) ? 1 : (6 + 1)); a++)
+			for (int a = 0; a < 7; a++)
 			{
 				x5[a] = x4[a];
 				x4[a] = x3[a];
@@ -366,7 +366,7 @@ public class sinir : UnityEngine.MonoBehaviour
 			UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", Netice, " neu "), neuron), " leaningRate "), leaningRate), " hata "), hata));
 			for (int a = 0; a < KacOrnekleEgit; a++)
 			{
-				rast = UnityEngine.Random.Range((0.5f) * -1, say - (0.5f));
+				rast = UnityEngine.Random.Range(-0.5f, say - (0.5f));
 				i = UnityEngine.Mathf.RoundToInt(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(rast));
 				weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(i)] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", weit[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(i)], leaningRate);
 				Topla();
@@ -390,7 +390,7 @@ public class sinir : UnityEngine.MonoBehaviour
 			hata = HedefKayit;
 			for (int a = 0; a < KacOrnekleEgit; a++)
 			{
-				rast = UnityEngine.Random.Range((0.5f) * -1, say - (0.5f));
+				rast = UnityEngine.Random.Range(-0.5f, say - (0.5f));
 				int d = UnityEngine.Mathf.RoundToInt(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(rast));
 				weit[d] = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", weit[d], leaningRate);
 				Topla();
@@ -430,7 +430,7 @@ public class sinir : UnityEngine.MonoBehaviour
 		{
 			object hedef = kime[baglanti];
 			object hedefkaynagi = kimden[baglanti];
-			for (int j = 1; j < ((6 + 1 < 0) ? 1 : (6 + 1)); j++)
+			for (int j = 1; j < 7; j++)
 			{
 				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hedefkaynagi, 0))
 				{
