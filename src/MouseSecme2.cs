@@ -55,23 +55,23 @@ public class MouseSecme2 : MonoBehaviour
 
 	public IEnumerator CallSomething()
 	{
-		polor = ((Vector3)(transform.position));
-		molor = ((Vector3)(new Vector3(0.000000f, 0.000000f, 0.000000f)));
+		polor = transform.position;
+		molor = new Vector3(0f, 0f, 0f);
 		Genel.para = Genel.para - 30 * (seviye);
 		polor += (molor);
-		call1 = ((object)(Object.Instantiate(target1, polor, transform.rotation)));
+		call1 = Object.Instantiate(target1, polor, transform.rotation);
 		polor += (molor);
-		call2 = ((object)(Object.Instantiate(target2, polor, transform.rotation)));
+		call2 = Object.Instantiate(target2, polor, transform.rotation);
 		polor += (molor);
-		call3 = ((object)(Object.Instantiate(target3, polor, transform.rotation)));
+		call3 = Object.Instantiate(target3, polor, transform.rotation);
 		polor += (molor);
-		call4 = ((object)(Object.Instantiate(target4, polor, transform.rotation)));
+		call4 = Object.Instantiate(target4, polor, transform.rotation);
 		polor += (molor);
-		call5 = ((object)(Object.Instantiate(target5, polor, transform.rotation)));
+		call5 = Object.Instantiate(target5, polor, transform.rotation);
 		if (destroyimmi == 1)
 		{
 			object[] calls = new object[] { call1, call2, call3, call4, call5 };
-			yield return ((WaitForSeconds)(new WaitForSeconds(2.000000f)));
+			yield return new WaitForSeconds(2f);
 			Object.DestroyObject(((Object)(RuntimeServices.Coerce(calls[0], typeof(Object)))));
 			Object.DestroyObject(((Object)(RuntimeServices.Coerce(calls[1], typeof(Object)))));
 			Object.DestroyObject(((Object)(RuntimeServices.Coerce(calls[2], typeof(Object)))));

@@ -5,10 +5,10 @@ using Boo.Lang;
 [System.Serializable]
 public class PatladaCatla : MonoBehaviour
 {
-	public float explosionTime = 1.000000f;
-	public float explosionRadius = 5.000000f;
-	public float explosionPower = 2000.000000f;
-	public float explosionDamage = 100.000000f;
+	public float explosionTime = 1f;
+	public float explosionRadius = 5f;
+	public float explosionPower = 2000f;
+	public float explosionDamage = 100f;
 
 	public IEnumerator Start ()
 	{
@@ -18,8 +18,8 @@ public class PatladaCatla : MonoBehaviour
 		Vector3 closestPoint;
 		float distance;
 		float hitPoints;
-		explosionPos = ((Vector3)(transform.position));
-		colliders = ((Collider[])(Physics.OverlapSphere(explosionPos, explosionRadius)));
+		explosionPos = transform.position;
+		colliders = Physics.OverlapSphere(explosionPos, explosionRadius);
 		for (int i = 0; i < colliders.Length; ++i)
 		{
 			hit = colliders[i];
@@ -27,10 +27,10 @@ public class PatladaCatla : MonoBehaviour
 				continue;
 			if (hit.rigidbody)
 			{
-				hit.rigidbody.AddExplosionForce(explosionPower, explosionPos, explosionRadius, 3.000000f);
-				closestPoint = ((Vector3)(hit.rigidbody.ClosestPointOnBounds(explosionPos)));
-				distance = ((float)(Vector3.Distance(closestPoint, explosionPos)));
-				hitPoints = ((float)(1.000000f - Mathf.Clamp01(distance / explosionRadius)));
+				hit.rigidbody.AddExplosionForce(explosionPower, explosionPos, explosionRadius, 3f);
+				closestPoint = hit.rigidbody.ClosestPointOnBounds(explosionPos);
+				distance = Vector3.Distance(closestPoint, explosionPos);
+				hitPoints = 1f - Mathf.Clamp01(distance / explosionRadius);
 				hitPoints *= explosionDamage;
 				hit.rigidbody.SendMessageUpwards("ApplyDamage", hitPoints, SendMessageOptions.DontRequireReceiver);
 			}
@@ -38,7 +38,7 @@ public class PatladaCatla : MonoBehaviour
 		if (particleEmitter)
 		{
 			particleEmitter.emit = true;
-			yield return ((WaitForSeconds)(new WaitForSeconds(0.500000f)));
+			yield return new WaitForSeconds(0.5f);
 			particleEmitter.emit = false;
 		}
 		Destroy(gameObject, explosionTime);
