@@ -35,7 +35,7 @@ public class GenelKart : MonoBehaviour
     public void Update()
     {
         say = KacKart;
-        if ((float)bekle < Time.time - (float)zaman1)
+        if (bekle < Time.time - zaman1)
         {
             zaman1 = (int)Time.time;
             StartCoroutine_Auto(SonucF());

@@ -21,30 +21,30 @@ public class Kamera3rd : MonoBehaviour
 
     public void Update()
     {
-        ((Component)this).transform.LookAt(target);
-        mesafe = Vector3.Distance(((Component)target).transform.position, 
-        ((Component)this).transform.position);
+        transform.LookAt(target);
+        mesafe = Vector3.Distance(target.transform.position, 
+        transform.position);
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", 
-        mesafe, (object)26)))
+        mesafe, 26)))
             ivme = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator(
-                "op_Division", mesafe, (object)20));
+                "op_Division", mesafe, 20));
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", 
-        mesafe, (object)25)))
+        mesafe, 25)))
             ivme = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator(
                 "op_Division", RuntimeServices.InvokeUnaryOperator("op_UnaryNegation", 
-                mesafe), (object)20));
-        if (((Component)this).transform.position.y < 10)
+                mesafe), 20));
+        if (transform.position.y < 10)
         {
             y += Time.deltaTime;
             z = RuntimeServices.InvokeBinaryOperator("op_Addition", z, 
-            (object)(Time.deltaTime / 10));
+            Time.deltaTime / 10);
         }
         else
             y -= y * Time.deltaTime / 10;
         speed += ivme;
         speed -= 3 * speed * Time.deltaTime;
         z = Time.deltaTime * speed;
-        ((Component)this).transform.Translate((float)0, y, 
+        transform.Translate(0, y, 
         RuntimeServices.UnboxSingle(z));
     }
 

@@ -11,9 +11,9 @@ public class KameraDegis : MonoBehaviour
         if (Input.GetKey(KeyCode.C))
             i = checked(i * -1);
         if (i == -1)
-            ((Component)this).gameObject.tag = "Untagged";
+            gameObject.tag = "Untagged";
         if (i == 1)
-            ((Component)this).gameObject.tag = "MainCamera";
+            gameObject.tag = "MainCamera";
     }
 
     public void Main()
