@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Builds objects as the Play host does, for the job tests.</summary>
+/// <summary>Builds objects as the Play host does, for the tests.</summary>
 internal static class Scene
 {
     /// <summary>An object as Play makes the played one (a Renderer, a Collider and a Rigidbody whose gravity
