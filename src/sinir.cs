@@ -286,7 +286,7 @@ public class sinir : UnityEngine.MonoBehaviour
 
 	public void Update()
 	{
-		if (UnityEngine.Input.GetKey("escape"))
+		if (UnityEngine.Input.GetKey("escape") && hata != null)
 		{
 			sw = new StreamWriter("weit.txt");
 			sw.WriteLine(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", "a", hata));

@@ -219,6 +219,12 @@ public class CarTests : IDisposable
     {
         InCopy("ner.txt", "weit.txt");
         var s = Scene.Play<sinir>();
+        // Escape before the first learning step leaves the weights as they were.
+        Input.Hold("escape", true);
+        Engine.Run(1);
+        Input.Hold("escape", false);
+        Assert.DoesNotContain(Engine.Log, l => l.Contains(" neu "));
+        Assert.Equal(new[] { "a" }.Concat(Enumerable.Repeat("0.2", 44)), File.ReadAllLines("weit.txt"));
         Engine.Run(100);
         float first = float.Parse(Engine.Log.First(l => l.Contains(" neu ")).Split(' ')[0]);
         // All 100 samples are read: a new input reaches x1 at the next shift, and x2 keeps the one before.
